@@ -1,0 +1,70 @@
+#region -- Using Directives --
+
+using System;
+
+#endregion
+
+namespace Welnetix.Metadata {
+
+	#region -- LanridorTablePartition --
+	/// <summary>
+	/// Represents an Welnetix table partition
+	/// </summary>
+	public partial class LanridorTablePartition {
+
+		#region -- Fields --
+
+		/// <summary>
+		/// The table this partition is on
+		/// </summary>
+		public LanridorTable Table;
+
+		/// <summary>
+		/// The partition number
+		/// </summary>
+		public UInt32 Number;
+
+		/// <summary>
+		/// The name
+		/// </summary>
+		public String Name;
+
+		/// <summary>
+		/// The data filename
+		/// </summary>
+		public String Physical;
+
+		/// <summary>
+		/// The partition expression
+		/// </summary>
+		public String PartitionBy;
+
+		/// <summary>
+		/// The cardinality
+		/// </summary>
+		public UInt32 Cardinality;
+
+		#endregion
+
+		#region -- Non-exposed API --
+
+		/// <summary>
+		/// Table is set before UpdateData is called, so the update step can already reach the
+		/// owning table.
+		/// </summary>
+		internal unsafe LanridorTablePartition(LanridorTable tbl, partition* part) {
+			Table = tbl;
+			UpdateData(false, part);
+		}
+
+		/// <summary>
+		/// The empty constructor leaves every field at its default, with Table null.
+		/// </summary>
+		internal LanridorTablePartition() {
+		}
+
+		#endregion
+
+	}
+	#endregion
+}
