@@ -25,7 +25,7 @@ namespace Welnetix.Administrator
          new WelnetixEnum(LanridorIndexType.QuickText),
          new WelnetixEnum(LanridorIndexType.FullText),
          new WelnetixEnum(LanridorIndexType.Custom),
-         new WelnetixEnum(LanridorIndexType.Native)
+         new WelnetixEnum(LanridorIndexType.NATIVE)
       };
       /// <summary>
       /// Display order of column datatypes, grouped by Separator entries; the same Separator
@@ -170,7 +170,7 @@ namespace Welnetix.Administrator
                case LanridorIndexType.QuickText:  return "QuickText";
                case LanridorIndexType.FullText:   return "FullText";
                case LanridorIndexType.Custom:     return "Custom";
-               case LanridorIndexType.Native:     return "Native";
+               case LanridorIndexType.NATIVE:     return "Native";
             }
          }
          return value.ToString();

@@ -427,7 +427,7 @@ namespace Welnetix.Administrator
 
                                         case CheckState.Indeterminate:
 
-                                            _lanridorIndex.CaseInsensitive = LanridorIndexCaseType.ExactCase;
+                                            _lanridorIndex.CaseInsensitive = LanridorIndexCaseType.DEFAULT;
 
                                             break;
 

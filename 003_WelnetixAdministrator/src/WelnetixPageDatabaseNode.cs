@@ -557,7 +557,7 @@ namespace Welnetix.Administrator
                 }
                 else
                 {
-                    _data.SubType = LanridorDatabaseSubType.none;
+                    _data.SubType = LanridorDatabaseSubType.UNKNOWN;
                 }
             }
             else

@@ -107,6 +107,94 @@ namespace Welnetix
             }
 
             /// <summary>
+            /// Sets the datatype of <paramref name="column"/> from a datatype and a length.
+            /// </summary>
+            public LanridorColumnDatatype(LanridorColumn column, LanridorColumnDatatypeType datatype, int length)
+            {
+                // The fields are set directly rather than through Length, so a column that is
+                // still being built does not reflow its table's offsets.
+                Column = column;
+                m_datatype = datatype;
+                m_length = length;
+                LengthRequired = IsLengthRequired(datatype);
+                FormatSyntax();
+            }
+
+            /// <summary>
+            /// Sets the datatype from a syntax string such as "character(20)": a token as
+            /// <see cref="TokenString"/> gives it, followed by the length in brackets where the
+            /// datatype has one.
+            /// </summary>
+            public void SetDatatype(string datatype)
+            {
+                string token = datatype.Trim();
+                int length = 0;
+                int open = token.IndexOf('(');
+                if (open >= 0)
+                {
+                    length = Int32.Parse(token.Substring(open + 1).TrimEnd(')', ' '));
+                    token = token.Substring(0, open).Trim();
+                }
+                foreach (LanridorColumnDatatypeType type in Enum.GetValues(typeof(LanridorColumnDatatypeType)))
+                {
+                    if (String.Equals(TokenString(type), token, StringComparison.OrdinalIgnoreCase))
+                    {
+                        m_datatype = type;
+                        m_length = length;
+                        LengthRequired = IsLengthRequired(type);
+                        FormatSyntax();
+                        if (Column != null)
+                        {
+                            Column.Table.UpdateColumnOffsets();
+                        }
+                        return;
+                    }
+                }
+                throw new Exception(String.Format("Unknown datatype {0}", datatype));
+            }
+
+            /// <summary>
+            /// The token of a datatype as the DDL writes it, for example "character".
+            /// </summary>
+            public static string TokenString(LanridorColumnDatatypeType datatype)
+            {
+                return datatype.ToString().ToLowerInvariant();
+            }
+
+            /// <summary>
+            /// Rebuilds the syntax string: the token, with the length in brackets when the
+            /// datatype requires one, for example "character(20)" or "int32".
+            /// </summary>
+            private void FormatSyntax()
+            {
+                m_strDatatype = LengthRequired
+                    ? String.Format("{0}({1})", TokenString(m_datatype), m_length)
+                    : TokenString(m_datatype);
+            }
+
+            /// <summary>
+            /// The character and decimal datatypes take a length; the others have a fixed size.
+            /// </summary>
+            private static bool IsLengthRequired(LanridorColumnDatatypeType datatype)
+            {
+                switch (datatype)
+                {
+                    case LanridorColumnDatatypeType.ASCII:
+                    case LanridorColumnDatatypeType.CHARACTER:
+                    case LanridorColumnDatatypeType.STRING:
+                    case LanridorColumnDatatypeType.STRINGA:
+                    case LanridorColumnDatatypeType.VARYING:
+                    case LanridorColumnDatatypeType.VARCHAR:
+                    case LanridorColumnDatatypeType.TEXT:
+                    case LanridorColumnDatatypeType.MEMO:
+                    case LanridorColumnDatatypeType.NUMBER:
+                    case LanridorColumnDatatypeType.NUMERIC:
+                        return true;
+                }
+                return false;
+            }
+
+            /// <summary>
             /// <para>
             /// Sets the datatype represented in this LanridorColumnDatatype object
             /// to be the same as the datatype specification represented by

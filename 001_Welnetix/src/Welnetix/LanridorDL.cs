@@ -1,5 +1,9 @@
 #pragma warning disable 1591
 
+using System;
+using System.Collections.Generic;
+using System.Text;
+
 namespace Welnetix
 {
     namespace Library
@@ -52,6 +56,124 @@ namespace Welnetix
             {
                 return FormatSql(stmt, "PAGEWIDTH=256 UNFORMATTED RESERVEDWORDS=LOWER");
             }
+
+            /// <summary>
+            /// Lays out a statement as the options say. PAGEWIDTH=n breaks lines longer than n at
+            /// a space; UNFORMATTED first joins the statement's lines into one, and without it the
+            /// wrapped part of a line is indented by two. TERMINATOR=';' ends the statement with
+            /// ';', replacing a trailing semicolon it already has, which is otherwise dropped.
+            /// RESERVEDWORDS=LOWER writes SQL reserved words in lower case. Text in quotes is kept
+            /// as it is.
+            /// </summary>
+            public static string FormatSql(string stmt, string options)
+            {
+                if (String.IsNullOrEmpty(stmt))
+                    return stmt;
+
+                int pageWidth = 0;
+                string terminator = String.Empty;
+                bool unformatted = false;
+                bool lowerReservedWords = false;
+                foreach (var option in options.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    var name = option.ToUpperInvariant();
+                    if (name.StartsWith("PAGEWIDTH="))
+                        pageWidth = Int32.Parse(option.Substring("PAGEWIDTH=".Length));
+                    else if (name.StartsWith("TERMINATOR="))
+                        terminator = option.Substring("TERMINATOR=".Length).Trim('\'');
+                    else if (name == "UNFORMATTED")
+                        unformatted = true;
+                    else if (name == "RESERVEDWORDS=LOWER")
+                        lowerReservedWords = true;
+                }
+
+                var text = stmt.Trim();
+                if (text.EndsWith(";"))
+                    text = text.Substring(0, text.Length - 1).TrimEnd();
+
+                var indent = unformatted ? String.Empty : "  ";
+                var sb = new StringBuilder();
+                foreach (var line in unformatted ? new[] { text } : text.Split('\n'))
+                {
+                    if (sb.Length != 0)
+                        sb.Append('\n');
+                    int lineStart = sb.Length;
+                    foreach (var word in SplitSqlWords(line))
+                    {
+                        var w = lowerReservedWords && s_reservedWords.Contains(word) ? word.ToLowerInvariant() : word;
+                        if (sb.Length > lineStart)
+                        {
+                            if (pageWidth > 0 && sb.Length - lineStart + 1 + w.Length > pageWidth)
+                            {
+                                sb.Append('\n');
+                                lineStart = sb.Length;
+                                sb.Append(indent);
+                            }
+                            else
+                                sb.Append(' ');
+                        }
+                        sb.Append(w);
+                    }
+                }
+                sb.Append(terminator);
+                return sb.ToString();
+            }
+
+            /// <summary>
+            /// Shortens a path to at most maxLength characters for display by putting "..." in
+            /// place of the middle and keeping the file name, for example "/data/a/b/c/env.xml"
+            /// with 16 becomes "/data.../env.xml".
+            /// </summary>
+            public static string TrimFileName(string fileName, int maxLength)
+            {
+                if (fileName == null || fileName.Length <= maxLength)
+                    return fileName;
+
+                int separator = fileName.LastIndexOfAny(new[] { '/', '\\' });
+                var tail = fileName.Substring(Math.Max(separator, 0));
+                int keep = maxLength - 3 - tail.Length;
+                if (keep <= 0)
+                    return "..." + fileName.Substring(fileName.Length - (maxLength - 3));
+                return fileName.Substring(0, keep) + "..." + tail;
+            }
+
+            /// <summary>
+            /// Splits a line at white space outside quotes.
+            /// </summary>
+            private static List<string> SplitSqlWords(string line)
+            {
+                var words = new List<string>();
+                var word = new StringBuilder();
+                char quote = '\0';
+                foreach (var c in line)
+                {
+                    if (quote == '\0' && Char.IsWhiteSpace(c))
+                    {
+                        if (word.Length != 0)
+                            words.Add(word.ToString());
+                        word.Length = 0;
+                        continue;
+                    }
+                    if (quote == '\0' && (c == '\'' || c == '"'))
+                        quote = c;
+                    else if (c == quote)
+                        quote = '\0';
+                    word.Append(c);
+                }
+                if (word.Length != 0)
+                    words.Add(word.ToString());
+                return words;
+            }
+
+            private static readonly HashSet<string> s_reservedWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            {
+                "ALL", "AND", "AS", "ASC", "BETWEEN", "BY", "CASE", "CONSTRAINT", "CREATE", "CROSS",
+                "DATABASE", "DELETE", "DESC", "DISTINCT", "DROP", "ELSE", "END", "EXISTS", "FOREIGN",
+                "FROM", "FULL", "GROUP", "HAVING", "IN", "INDEX", "INNER", "INSERT", "INTO", "IS",
+                "JOIN", "KEY", "LEFT", "LIKE", "NOT", "NULL", "ON", "OR", "ORDER", "OUTER", "PRIMARY",
+                "REFERENCES", "RIGHT", "SELECT", "SET", "TABLE", "THEN", "TOP", "UNION", "UNIQUE",
+                "UPDATE", "VALUES", "VIEW", "WHEN", "WHERE", "WITH"
+            };
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Xml;
 
 namespace Welnetix.Metadata
 {
@@ -28,7 +29,7 @@ namespace Welnetix.Metadata
             // non-default settings are written out by CreateDDL.
             Database = db;
             Node = envNode;
-            DatabaseType = LanridorDatabaseType.FILE;
+            DatabaseType = LanridorDatabaseType.file;
             DatabaseSubType = LanridorDatabaseSubType.UNKNOWN;
             Version = String.Empty;
             IndexDirectory = String.Empty;
@@ -43,7 +44,7 @@ namespace Welnetix.Metadata
             IndexFilesize = 0;
         }
 
-        internal unsafe LanridorDatabaseNode(LanridorDatabase db, node1* node)
+        internal unsafe LanridorDatabaseNode(LanridorDatabase db, XmlElement node)
         {
             Database = db;
             UpdateData(false, node);
@@ -62,7 +63,7 @@ namespace Welnetix.Metadata
             sb.Append(String.Format("type {0} ", DatabaseType));
 
             // A subtype is only written for ODBC databases and only when known.
-            if (DatabaseType == LanridorDatabaseType.ODBC)
+            if (DatabaseType == LanridorDatabaseType.odbc)
             {
                 LanridorDatabaseSubType st = DatabaseSubType;
                 if (st != LanridorDatabaseSubType.UNKNOWN)
@@ -98,6 +99,49 @@ namespace Welnetix.Metadata
             // The engine's own maintenance is the default and so is left out of the text.
             if (im != LanridorIndexMaintenanceType.WELNETIX)
                 sb.Append(String.Format("index_maintenance {0} ", im));
+        }
+
+        internal void UpdateData(bool save, XmlElement e)
+        {
+            if (save)
+            {
+                e.SetAttribute("type", DatabaseType.ToString());
+                // As in the DDL, an unknown subtype is left out.
+                if (DatabaseSubType != LanridorDatabaseSubType.UNKNOWN)
+                    e.SetAttribute("subtype", DatabaseSubType.ToString());
+                if (!String.IsNullOrEmpty(Version))
+                    e.SetAttribute("version", Version);
+                LanridorXml.Add(e, "nodeName", Node == null ? null : Node.Name);
+                LanridorXml.Add(e, "physical", Physical);
+                LanridorXml.Add(e, "indexDirectory", IndexDirectory);
+                LanridorXml.Add(e, "indexMaintenance", IndexMaintenance.ToString());
+                LanridorXml.Add(e, "user", User);
+                LanridorXml.Add(e, "password", Password);
+                var stats = LanridorXml.Add(e, "statistics");
+                LanridorXml.Add(stats, "numKeywords", NumKeywords);
+                LanridorXml.Add(stats, "buildElapsed", BuildElapsed);
+                LanridorXml.Add(stats, "dateBuilt", DateBuilt);
+                LanridorXml.Add(stats, "tableFilesize", TableFilesize);
+                LanridorXml.Add(stats, "indexFilesize", IndexFilesize);
+                LanridorXml.RemoveIfEmpty(stats);
+                return;
+            }
+
+            DatabaseType = LanridorXml.ToEnum(e.GetAttribute("type"), LanridorDatabaseType.file);
+            DatabaseSubType = LanridorXml.ToEnum(e.GetAttribute("subtype"), LanridorDatabaseSubType.UNKNOWN);
+            Version = e.GetAttribute("version");
+            Node = LanridorXml.FindNode(Database.Environment, LanridorXml.GetString(e, "nodeName"));
+            Physical = LanridorXml.GetString(e, "physical");
+            IndexDirectory = LanridorXml.GetString(e, "indexDirectory");
+            IndexMaintenance = LanridorXml.ToEnum(LanridorXml.GetString(e, "indexMaintenance"), LanridorIndexMaintenanceType.WELNETIX);
+            User = LanridorXml.GetString(e, "user");
+            Password = LanridorXml.GetString(e, "password");
+            var statistics = LanridorXml.Child(e, "statistics");
+            NumKeywords = LanridorXml.GetNumber(statistics, "numKeywords");
+            BuildElapsed = (UInt32)LanridorXml.GetNumber(statistics, "buildElapsed");
+            DateBuilt = LanridorXml.GetDate(statistics, "dateBuilt");
+            TableFilesize = LanridorXml.GetNumber(statistics, "tableFilesize");
+            IndexFilesize = LanridorXml.GetNumber(statistics, "indexFilesize");
         }
     }
     #endregion

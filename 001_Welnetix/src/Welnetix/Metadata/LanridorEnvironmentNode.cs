@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Xml;
 
 namespace Welnetix.Metadata
 {
@@ -34,7 +35,7 @@ namespace Welnetix.Metadata
             ConnectionString = String.Empty;
         }
 
-        internal unsafe LanridorEnvironmentNode(LanridorEnvironment env, node* node)
+        internal unsafe LanridorEnvironmentNode(LanridorEnvironment env, XmlElement node)
         {
             Environment = env;
             UpdateData(false, node);
@@ -51,6 +52,23 @@ namespace Welnetix.Metadata
             sb.Append(String.Format("node \"{0}\" {1} ", Name, Type));
             if (!String.IsNullOrEmpty(ConnectionString))
                 sb.Append(String.Format("connectionstring \"{0}\" ", ConnectionString));
+        }
+
+        internal void UpdateData(bool save, XmlElement e)
+        {
+            if (save)
+            {
+                LanridorXml.SetAttribute(e, "number", Number);
+                LanridorXml.Add(e, "type", Type.ToString());
+                LanridorXml.Add(e, "name", Name);
+                LanridorXml.Add(e, "connectionString", ConnectionString);
+                return;
+            }
+
+            Number = (uint)LanridorXml.ToNumber(e.GetAttribute("number"));
+            Type = LanridorXml.ToEnum(LanridorXml.GetString(e, "type"), LanridorEnvironmentNodeType.PARTITIONED);
+            Name = LanridorXml.GetString(e, "name");
+            ConnectionString = LanridorXml.GetString(e, "connectionString");
         }
     }
     #endregion

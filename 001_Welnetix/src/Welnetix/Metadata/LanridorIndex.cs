@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Xml;
 
 #endregion
 
@@ -198,7 +199,7 @@ namespace Welnetix.Metadata {
 				// CUSTOM and NATIVE indexes never count as column indexes, whatever their Column
 				// holds.
 				switch(m_type) {
-					case LanridorIndexType.CUSTOM:
+					case LanridorIndexType.Custom:
 					case LanridorIndexType.NATIVE:
 						break;
 					default:
@@ -397,7 +398,7 @@ namespace Welnetix.Metadata {
 		/// </summary>
 		/// <param name="tbl">The Table</param>
 		/// <param name="idx">The LanridorIndex.</param>
-		internal unsafe LanridorIndex(LanridorTable tbl, index* idx) {
+		internal unsafe LanridorIndex(LanridorTable tbl, XmlElement idx) {
 			Table = tbl;
 			UpdateData(false, idx);
 		}
@@ -425,10 +426,10 @@ namespace Welnetix.Metadata {
 			sb.Append(")");
 			// DEFAULT writes no case keyword.
 			switch (CaseInsensitive) {
-				case LanridorIndexCaseType.CASE_INSENSITIVE:
+				case LanridorIndexCaseType.CaseInsensitive:
 					sb.Append(" case_insensitive");
 					break;
-				case LanridorIndexCaseType.CASE_SENSITIVE:
+				case LanridorIndexCaseType.CaseSensitive:
 					sb.Append(" case_sensitive");
 					break;
 			}
@@ -509,6 +510,114 @@ namespace Welnetix.Metadata {
 			else {
 				OwnerTable = null;
 			}
+		}
+
+
+		/// <summary>
+		/// Reads or writes the index element. The owner table and the index group are kept by name
+		/// until UpdateReferences resolves them; the components find their columns at once, so the
+		/// table's columns are read first.
+		/// </summary>
+		internal void UpdateData(bool save, XmlElement e) {
+			if (save) {
+				LanridorXml.SetAttribute(e, "number", Number);
+				LanridorXml.SetAttribute(e, "length", Length);
+				e.SetAttribute("type", m_type.ToString());
+				if (m_dataClassPresent || DataClass != LanridorDataClassType.DEFAULT) {
+					e.SetAttribute("dataClass", DataClass.ToString());
+				}
+				LanridorXml.Add(e, "name", Name);
+				LanridorXml.Add(e, "physical", Physical);
+				XmlElement settings = LanridorXml.Add(e, "welnetixSettings");
+				LanridorXml.Add(settings, "ownerTableName", OwnerTable == null ? null : OwnerTable.Name);
+				LanridorXml.Add(settings, "indexFilename", IndexFilename);
+				LanridorXml.Add(settings, "options", String.Join(" ", Options));
+				LanridorXml.Add(settings, "groupName", IndexGroup == null ? null : IndexGroup.Name);
+				// The case is an optional bool; DEFAULT leaves it out.
+				if (CaseInsensitive != LanridorIndexCaseType.DEFAULT) {
+					settings.SetAttribute("caseInsensitive", CaseInsensitive == LanridorIndexCaseType.CaseInsensitive ? "true" : "false");
+				}
+				if (!m_settingsPresent) {
+					LanridorXml.RemoveIfEmpty(settings);
+				}
+				XmlElement stats = LanridorXml.Add(e, "statistics");
+				LanridorXml.Add(stats, "cardinality", Cardinality);
+				LanridorXml.Add(stats, "numKeywords", NumKeywords);
+				LanridorXml.Add(stats, "buildElapsed", BuildElapsed);
+				LanridorXml.Add(stats, "dateBuilt", DateBuilt);
+				LanridorXml.Add(stats, "filesize", Filesize);
+				LanridorXml.Add(stats, "numSearches", NumSearches);
+				if (State != LanridorIndexStateType.UNKNOWN) {
+					LanridorXml.Add(stats, "state", State.ToString());
+				}
+				LanridorXml.RemoveIfEmpty(stats);
+				LanridorXml.AddItems(e, "nodes", "node", Nodes, (node, x) => {
+					LanridorXml.Add(x, "nodeName", node.Node == null ? null : node.Node.Name);
+					XmlElement nodeStats = LanridorXml.Add(x, "statistics");
+					LanridorXml.Add(nodeStats, "cardinality", node.Cardinality);
+					LanridorXml.Add(nodeStats, "numKeywords", node.NumKeywords);
+					LanridorXml.Add(nodeStats, "buildElapsed", node.BuildElapsed);
+					LanridorXml.Add(nodeStats, "dateBuilt", node.DateBuilt);
+					LanridorXml.Add(nodeStats, "filesize", node.Filesize);
+					LanridorXml.Add(nodeStats, "numSearches", node.NumSearches);
+					if (node.State != LanridorIndexStateType.UNKNOWN) {
+						LanridorXml.Add(nodeStats, "state", node.State.ToString());
+					}
+					LanridorXml.RemoveIfEmpty(nodeStats);
+				});
+				LanridorXml.AddItems(e, "components", "indexComponent", Components, (comp, x) => comp.UpdateData(true, x));
+				return;
+			}
+
+			Number = (UInt32)LanridorXml.ToNumber(e.GetAttribute("number"));
+			Length = (Int32)LanridorXml.ToNumber(e.GetAttribute("length"));
+			m_type = LanridorXml.ToEnum(e.GetAttribute("type"), LanridorIndexType.None);
+			m_dataClassPresent = e.HasAttribute("dataClass");
+			DataClass = LanridorXml.ToEnum(e.GetAttribute("dataClass"), LanridorDataClassType.DEFAULT);
+			Name = LanridorXml.GetString(e, "name");
+			Physical = LanridorXml.GetString(e, "physical");
+			XmlElement welnetixSettings = LanridorXml.Child(e, "welnetixSettings");
+			m_settingsPresent = welnetixSettings != null;
+			m_ownerTableName = LanridorXml.GetString(welnetixSettings, "ownerTableName");
+			IndexFilename = LanridorXml.GetString(welnetixSettings, "indexFilename");
+			String[] options = LanridorXml.GetString(welnetixSettings, "options").Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			Options = new LanridorIndexOptionType[options.Length];
+			for (int i = 0; i < options.Length; i++) {
+				Options[i] = LanridorXml.ToEnum(options[i], default(LanridorIndexOptionType));
+			}
+			m_groupName = LanridorXml.GetString(welnetixSettings, "groupName");
+			String caseInsensitive = LanridorXml.GetAttribute(welnetixSettings, "caseInsensitive");
+			if (String.IsNullOrEmpty(caseInsensitive)) {
+				CaseInsensitive = LanridorIndexCaseType.DEFAULT;
+			} else {
+				CaseInsensitive = LanridorXml.ToBool(caseInsensitive) ? LanridorIndexCaseType.CaseInsensitive : LanridorIndexCaseType.CaseSensitive;
+			}
+			OwnerTable = null;
+			IndexGroup = null;
+			XmlElement statistics = LanridorXml.Child(e, "statistics");
+			Cardinality = (UInt32)LanridorXml.GetNumber(statistics, "cardinality");
+			NumKeywords = LanridorXml.GetNumber(statistics, "numKeywords");
+			BuildElapsed = (UInt32)LanridorXml.GetNumber(statistics, "buildElapsed");
+			DateBuilt = LanridorXml.GetDate(statistics, "dateBuilt");
+			Filesize = LanridorXml.GetNumber(statistics, "filesize");
+			NumSearches = (UInt32)LanridorXml.GetNumber(statistics, "numSearches");
+			State = LanridorXml.ToEnum(LanridorXml.GetString(statistics, "state"), LanridorIndexStateType.UNKNOWN);
+			Nodes = LanridorXml.ReadItems(e, "nodes", "node", x => {
+				XmlElement nodeStatistics = LanridorXml.Child(x, "statistics");
+				return new LanridorIndexNode {
+					Index = this,
+					Node = LanridorXml.FindNode(Table.Database.Environment, LanridorXml.GetString(x, "nodeName")),
+					Cardinality = (uint)LanridorXml.GetNumber(nodeStatistics, "cardinality"),
+					NumKeywords = LanridorXml.GetNumber(nodeStatistics, "numKeywords"),
+					BuildElapsed = (uint)LanridorXml.GetNumber(nodeStatistics, "buildElapsed"),
+					DateBuilt = LanridorXml.GetDate(nodeStatistics, "dateBuilt"),
+					Filesize = LanridorXml.GetNumber(nodeStatistics, "filesize"),
+					NumSearches = (uint)LanridorXml.GetNumber(nodeStatistics, "numSearches"),
+					State = LanridorXml.ToEnum(LanridorXml.GetString(nodeStatistics, "state"), LanridorIndexStateType.UNKNOWN)
+				};
+			});
+			Components = LanridorXml.ReadItems(e, "components", "indexComponent", x => new LanridorIndexComponent(this, x));
+			Column = null;
 		}
 
 		#endregion

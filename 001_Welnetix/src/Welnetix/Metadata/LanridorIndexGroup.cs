@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Xml;
 
 namespace Welnetix.Metadata
 {
@@ -116,7 +117,7 @@ namespace Welnetix.Metadata
             OwnerTable = lanridorTable;
             Indexes = new LanridorIndexGroupIndex[0];
         }
-        internal unsafe LanridorIndexGroup(LanridorDatabase db, indexGroup* idxGroup)
+        internal unsafe LanridorIndexGroup(LanridorDatabase db, XmlElement idxGroup)
         {
             Database = db;
             UpdateData(false, idxGroup);
@@ -184,6 +185,27 @@ namespace Welnetix.Metadata
             }
             foreach (LanridorIndexGroupIndex igi in Indexes)
                 igi.UpdateReferences();
+        }
+
+        /// <summary>
+        /// A group with an owner table belongs to that table alone; one without spans tables.
+        /// </summary>
+        internal void UpdateData(bool save, XmlElement e)
+        {
+            if (save)
+            {
+                LanridorXml.SetAttribute(e, "number", Number);
+                LanridorXml.Add(e, "name", Name);
+                LanridorXml.Add(e, "ownerTableName", OwnerTable == null ? null : OwnerTable.Name);
+                LanridorXml.AddItems(e, "indexGroupIndexes", "indexGroupIndex", Indexes, (igi, x) => igi.UpdateData(true, x));
+                return;
+            }
+
+            Number = (uint)LanridorXml.ToNumber(e.GetAttribute("number"));
+            Name = LanridorXml.GetString(e, "name");
+            m_ownerTableName = LanridorXml.GetString(e, "ownerTableName");
+            SingleTable = !String.IsNullOrEmpty(m_ownerTableName);
+            Indexes = LanridorXml.ReadItems(e, "indexGroupIndexes", "indexGroupIndex", x => new LanridorIndexGroupIndex(this, x));
         }
     }
     #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Odbc;
+using System.Xml;
 namespace Welnetix.Metadata
 {
     //-----------------------------------------------------------------------------
@@ -69,7 +70,7 @@ namespace Welnetix.Metadata
             while (Index == null);
         }
 
-        internal unsafe LanridorIndexGroupIndex(LanridorIndexGroup indexGroup, indexGroupIndex* idx)
+        internal unsafe LanridorIndexGroupIndex(LanridorIndexGroup indexGroup, XmlElement idx)
         {
             IndexGroup = indexGroup;
             UpdateData(false, idx);
@@ -97,6 +98,21 @@ namespace Welnetix.Metadata
                 throw new Exception(String.Format("Unknown index {0}", m_name));
             // The resolved index is pointed back at this group so both sides agree.
             idx.IndexGroup = IndexGroup;
+        }
+
+        internal void UpdateData(bool save, XmlElement e)
+        {
+            if (save)
+            {
+                LanridorXml.SetAttribute(e, "number", Number);
+                LanridorXml.Add(e, "name", Index.Name);
+                LanridorXml.Add(e, "tableName", Index.Table.Name);
+                return;
+            }
+
+            Number = (UInt32)LanridorXml.ToNumber(e.GetAttribute("number"));
+            m_name = LanridorXml.GetString(e, "name");
+            m_tableName = LanridorXml.GetString(e, "tableName");
         }
     }
 }

@@ -1,6 +1,7 @@
 #region -- Using Directives --
 
 using System.Runtime.InteropServices;
+using System.Xml;
 
 
 #endregion
@@ -44,7 +45,7 @@ namespace Welnetix.Metadata {
 
 		#region -- Non-exposed API --
 
-		internal unsafe LanridorPrejoinedTable(LanridorTable tbl, prejoinedTable* prejTable) {
+		internal unsafe LanridorPrejoinedTable(LanridorTable tbl, XmlElement prejTable) {
 			Table = tbl;
 			// Table must be assigned before UpdateData runs, because the update step may use the
 			// owning table.
@@ -68,6 +69,17 @@ namespace Welnetix.Metadata {
 			// The parent table is set from the stored name every time, so it becomes whatever
 			// FindTable returns for that name, including when nothing is found.
 			ParentTable = database.FindTable(m_parentTableName);
+		}
+
+		internal void UpdateData(bool save, XmlElement e) {
+			if (save) {
+				LanridorXml.SetAttribute(e, "userRequested", UserRequested);
+				LanridorXml.Add(e, "parentTableName", ParentTable.Name);
+				return;
+			}
+
+			UserRequested = LanridorXml.ToBool(e.GetAttribute("userRequested"));
+			m_parentTableName = LanridorXml.GetString(e, "parentTableName");
 		}
 		#endregion
 

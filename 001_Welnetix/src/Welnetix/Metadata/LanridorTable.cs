@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Xml;
 
 namespace Welnetix.Metadata
 {
@@ -170,7 +171,7 @@ namespace Welnetix.Metadata
             }
         }
 
-        internal unsafe LanridorTable(LanridorDatabase db, table* tbl)
+        internal unsafe LanridorTable(LanridorDatabase db, XmlElement tbl)
         {
             Database = db;
             UpdateData(false, tbl);
@@ -566,9 +567,9 @@ namespace Welnetix.Metadata
                     // Columns longer than 240 get a QUICKTEXT index and shorter ones an WELNETIX
                     // index; a column that already has a simple index is left alone.
                     if (lanridorColumn.Datatype.Length > 240)
-                        lanridorColumn.ChangeIndexType(LanridorIndexType.QUICKTEXT);
+                        lanridorColumn.ChangeIndexType(LanridorIndexType.QuickText);
                     else
-                        lanridorColumn.ChangeIndexType(LanridorIndexType.WELNETIX);
+                        lanridorColumn.ChangeIndexType(LanridorIndexType.Welnetix);
                 }
         }
 
@@ -647,7 +648,7 @@ namespace Welnetix.Metadata
                 indexes[i].Index.IndexGroup = null;
 
             Database.DeleteIndexGroup(indexGroup);
-            IndexGroups = ArrayUtil.Remove(IndexGroups, indexGroup);
+            IndexGroups = Module1.czr(IndexGroups, indexGroup);
             GC.KeepAlive(this);
         }
         public void DeleteAllIndexGroups()
@@ -696,8 +697,8 @@ namespace Welnetix.Metadata
                 // Native, quicktext and fulltext indexes named after their own column are skipped,
                 // since the column definition already emits them.
                 if (index.Type == LanridorIndexType.NATIVE
-                    || index.Type == LanridorIndexType.QUICKTEXT
-                    || index.Type == LanridorIndexType.FULLTEXT)
+                    || index.Type == LanridorIndexType.QuickText
+                    || index.Type == LanridorIndexType.FullText)
                 {
                     var col = index.Column;
                     if (col != null && index.Name.Equals(col.Name))
@@ -842,6 +843,69 @@ namespace Welnetix.Metadata
             }
             if (constraints.Count != Constraints.Length)
                 Constraints = constraints.ToArray();
+        }
+
+
+        /// <summary>
+        /// Reads or writes the table element. Columns are read before the indexes, whose
+        /// components look their columns up; the other references are resolved later by
+        /// UpdateReferences, SetupIndexGroups and SetupForeignReferences.
+        /// </summary>
+        internal void UpdateData(bool save, XmlElement e)
+        {
+            if (save)
+            {
+                LanridorXml.SetAttribute(e, "number", Number);
+                LanridorXml.SetAttribute(e, "nativeRecordLength", NativeRecordLength);
+                if (WelnetixTableType != LanridorDomainType.NONE)
+                    e.SetAttribute("welnetixTableType", WelnetixTableType.ToString());
+                LanridorXml.SetAttribute(e, "recordLength", RecordLength);
+                // An absent type reads back as TABLE, so any other type is written.
+                if (m_typePresent || Type != LanridorTableType.TABLE)
+                    e.SetAttribute("type", Type.ToString());
+                LanridorXml.Add(e, "name", Name);
+                LanridorXml.Add(e, "as", As);
+                var stats = LanridorXml.Add(e, "statistics");
+                LanridorXml.Add(stats, "cardinality", Cardinality);
+                LanridorXml.Add(stats, "numKeywords", NumKeywords);
+                LanridorXml.Add(stats, "buildElapsed", BuildElapsed);
+                LanridorXml.Add(stats, "dateBuilt", DateBuilt);
+                LanridorXml.Add(stats, "filesize", Filesize);
+                LanridorXml.Add(stats, "indexFilesize", IndexFilesize);
+                LanridorXml.Add(stats, "dateModified", DateModified);
+                LanridorXml.RemoveIfEmpty(stats);
+                LanridorXml.AddItems(e, "prejoinedTables", "prejoinedTable", PrejoinedTables, (prejoinedTable, x) => prejoinedTable.UpdateData(true, x));
+                LanridorXml.AddItems(e, "nodes", "node", Nodes, (node, x) => node.UpdateData(true, x));
+                LanridorXml.AddItems(e, "indexes", "index", Indexes, (index, x) => index.UpdateData(true, x));
+                LanridorXml.AddItems(e, "constraints", "constraint", Constraints, (constraint, x) => constraint.UpdateData(true, x));
+                LanridorXml.AddItems(e, "partitions", "partition", Partitions, (partition, x) => partition.UpdateData(true, x));
+                LanridorXml.AddItems(e, "columns", "column", Columns, (column, x) => column.UpdateData(true, x));
+                return;
+            }
+
+            Number = (UInt32)LanridorXml.ToNumber(e.GetAttribute("number"));
+            NativeRecordLength = (int)LanridorXml.ToNumber(e.GetAttribute("nativeRecordLength"));
+            WelnetixTableType = LanridorXml.ToEnum(e.GetAttribute("welnetixTableType"), LanridorDomainType.NONE);
+            RecordLength = (int)LanridorXml.ToNumber(e.GetAttribute("recordLength"));
+            m_typePresent = e.HasAttribute("type");
+            Type = LanridorXml.ToEnum(e.GetAttribute("type"), LanridorTableType.TABLE);
+            Name = LanridorXml.GetString(e, "name");
+            As = LanridorXml.GetString(e, "as");
+            var statistics = LanridorXml.Child(e, "statistics");
+            Cardinality = (UInt32)LanridorXml.GetNumber(statistics, "cardinality");
+            NumKeywords = LanridorXml.GetNumber(statistics, "numKeywords");
+            BuildElapsed = (UInt32)LanridorXml.GetNumber(statistics, "buildElapsed");
+            DateBuilt = LanridorXml.GetDate(statistics, "dateBuilt");
+            Filesize = LanridorXml.GetNumber(statistics, "filesize");
+            IndexFilesize = LanridorXml.GetNumber(statistics, "indexFilesize");
+            DateModified = LanridorXml.GetDate(statistics, "dateModified");
+            Columns = LanridorXml.ReadItems(e, "columns", "column", x => new LanridorColumn(this, x));
+            PrejoinedTables = LanridorXml.ReadItems(e, "prejoinedTables", "prejoinedTable", x => new LanridorPrejoinedTable(this, x));
+            Nodes = LanridorXml.ReadItems(e, "nodes", "node", x => new LanridorTableNode(this, x));
+            Indexes = LanridorXml.ReadItems(e, "indexes", "index", x => new LanridorIndex(this, x));
+            Constraints = LanridorXml.ReadItems(e, "constraints", "constraint", x => new LanridorConstraint(this, x));
+            Partitions = LanridorXml.ReadItems(e, "partitions", "partition", x => new LanridorTablePartition(this, x));
+            IndexGroups = new LanridorIndexGroup[0];
         }
     }
 }

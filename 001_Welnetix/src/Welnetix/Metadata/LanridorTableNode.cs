@@ -3,6 +3,7 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
+using System.Xml;
 
 namespace Welnetix.Metadata
 {
@@ -149,10 +150,10 @@ namespace Welnetix.Metadata
 		}
 
 		/// <summary> Creates a LanridorTableNode that is associated with the passed table
-		/// and unsafe node2 pointer</summary>
+		/// and node element of the environment XML</summary>
 		/// <param name="tbl">LanridorTable that this LanridorTableNode instance will be associated to</param>
-		/// <param name="node">Node2 unsafe pointer structure</param>
-		internal unsafe LanridorTableNode(LanridorTable tbl, node2* node)
+		/// <param name="node">The node element to read</param>
+		internal unsafe LanridorTableNode(LanridorTable tbl, XmlElement node)
 		{
 			Table = tbl;
 			UpdateData(false, node);
@@ -263,5 +264,52 @@ namespace Welnetix.Metadata
 			IndexFilesize = 0;
 			DateModified = DateTime.MinValue;
 		}		
+
+		internal void UpdateData(bool save, XmlElement e)
+		{
+			if(save)
+			{
+				LanridorXml.SetAttribute(e, "partition", Partition);
+				LanridorXml.SetAttribute(e, "unindexed", Unindexed);
+				LanridorXml.Add(e, "nodeName", Node == null ? null : Node.Name);
+				LanridorXml.Add(e, "physical", Physical);
+				LanridorXml.Add(e, "options", Options);
+				LanridorXml.Add(e, "partitionBy", PartitionBy);
+				LanridorXml.Add(e, "indexMaintenance", IndexMaintenance.ToString());
+				// An absent caching type reads back as DEFAULT, so any other type is written.
+				if(m_dataCachingPresent || DataCaching != LanridorTableCachingType.DEFAULT)
+					LanridorXml.Add(e, "dataCaching", DataCaching.ToString());
+				LanridorXml.Add(e, "autoFilter", AutoFilter);
+				var stats = LanridorXml.Add(e, "statistics");
+				LanridorXml.Add(stats, "cardinality", Cardinality);
+				LanridorXml.Add(stats, "numKeywords", NumKeywords);
+				LanridorXml.Add(stats, "buildElapsed", BuildElapsed);
+				LanridorXml.Add(stats, "dateBuilt", DateBuilt);
+				LanridorXml.Add(stats, "filesize", Filesize);
+				LanridorXml.Add(stats, "indexFilesize", IndexFilesize);
+				LanridorXml.Add(stats, "dateModified", DateModified);
+				LanridorXml.RemoveIfEmpty(stats);
+				return;
+			}
+
+			Partition = LanridorXml.ToBool(e.GetAttribute("partition"));
+			Unindexed = LanridorXml.ToBool(e.GetAttribute("unindexed"));
+			Node = LanridorXml.FindNode(Table.Database.Environment, LanridorXml.GetString(e, "nodeName"));
+			Physical = LanridorXml.GetString(e, "physical");
+			Options = LanridorXml.GetString(e, "options");
+			PartitionBy = LanridorXml.GetString(e, "partitionBy");
+			IndexMaintenance = LanridorXml.ToEnum(LanridorXml.GetString(e, "indexMaintenance"), LanridorIndexMaintenanceType.WELNETIX);
+			m_dataCachingPresent = LanridorXml.Child(e, "dataCaching") != null;
+			DataCaching = LanridorXml.ToEnum(LanridorXml.GetString(e, "dataCaching"), LanridorTableCachingType.DEFAULT);
+			AutoFilter = LanridorXml.GetString(e, "autoFilter");
+			var statistics = LanridorXml.Child(e, "statistics");
+			Cardinality = (uint)LanridorXml.GetNumber(statistics, "cardinality");
+			NumKeywords = LanridorXml.GetNumber(statistics, "numKeywords");
+			BuildElapsed = (uint)LanridorXml.GetNumber(statistics, "buildElapsed");
+			DateBuilt = LanridorXml.GetDate(statistics, "dateBuilt");
+			Filesize = LanridorXml.GetNumber(statistics, "filesize");
+			IndexFilesize = LanridorXml.GetNumber(statistics, "indexFilesize");
+			DateModified = LanridorXml.GetDate(statistics, "dateModified");
+		}
 	}
 }

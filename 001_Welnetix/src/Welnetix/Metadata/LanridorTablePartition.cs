@@ -1,6 +1,7 @@
 #region -- Using Directives --
 
 using System;
+using System.Xml;
 
 #endregion
 
@@ -52,7 +53,7 @@ namespace Welnetix.Metadata {
 		/// Table is set before UpdateData is called, so the update step can already reach the
 		/// owning table.
 		/// </summary>
-		internal unsafe LanridorTablePartition(LanridorTable tbl, partition* part) {
+		internal unsafe LanridorTablePartition(LanridorTable tbl, XmlElement part) {
 			Table = tbl;
 			UpdateData(false, part);
 		}
@@ -61,6 +62,25 @@ namespace Welnetix.Metadata {
 		/// The empty constructor leaves every field at its default, with Table null.
 		/// </summary>
 		internal LanridorTablePartition() {
+		}
+
+		internal void UpdateData(bool save, XmlElement e) {
+			if (save) {
+				LanridorXml.SetAttribute(e, "number", Number);
+				LanridorXml.Add(e, "name", Name);
+				LanridorXml.Add(e, "physical", Physical);
+				LanridorXml.Add(e, "partitionBy", PartitionBy);
+				var stats = LanridorXml.Add(e, "statistics");
+				LanridorXml.Add(stats, "cardinality", Cardinality);
+				LanridorXml.RemoveIfEmpty(stats);
+				return;
+			}
+
+			Number = (UInt32)LanridorXml.ToNumber(e.GetAttribute("number"));
+			Name = LanridorXml.GetString(e, "name");
+			Physical = LanridorXml.GetString(e, "physical");
+			PartitionBy = LanridorXml.GetString(e, "partitionBy");
+			Cardinality = (UInt32)LanridorXml.GetNumber(LanridorXml.Child(e, "statistics"), "cardinality");
 		}
 
 		#endregion

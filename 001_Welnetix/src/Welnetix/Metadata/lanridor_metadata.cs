@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Xml;
 
 namespace Welnetix.Metadata
 {
@@ -53,14 +54,14 @@ namespace Welnetix.Metadata
       {
          // A simple index is one built on this column alone; CUSTOM and NATIVE indexes never
          // count, even when attached to the column.
-         get { return (Index != null && Index.IsColumnIndex && Index.Type != LanridorIndexType.CUSTOM && Index.Type != LanridorIndexType.NATIVE); }
+         get { return (Index != null && Index.IsColumnIndex && Index.Type != LanridorIndexType.Custom && Index.Type != LanridorIndexType.NATIVE); }
       }
 
       /// <summary>
       /// Constructs a new column
       /// </summary>
       /// <param name="tbl">LanridorTable this column is part of</param>
-      internal unsafe LanridorColumn( LanridorTable tbl, odxapi.column* col )
+      internal unsafe LanridorColumn( LanridorTable tbl, XmlElement col )
       {
          Table = tbl;
          UpdateData( false, col );
@@ -88,7 +89,7 @@ namespace Welnetix.Metadata
          NotNull = false;
          Name = NEW_COLUMN;
          Physical = String.Empty;
-         Datatype = new LanridorColumnDatatype( this, LanridorColumnDatatypeType.UNKNOWN, 0 );
+         Datatype = new LanridorColumnDatatype( this, LanridorColumnDatatypeType.Undefined, 0 );
 
          Usage = String.Empty;
          m_formatPresent = false;
@@ -135,7 +136,7 @@ namespace Welnetix.Metadata
          if ( !hasSimpleIndex )
          {
             // Create the index
-            Index = Table.AddIndex( this, LanridorIndexType.NONE );
+            Index = Table.AddIndex( this, LanridorIndexType.None );
             Index.Name = Name;
             // The new index's first component is bound to this column; AddIndex is relied on to
             // return at least one component.
@@ -148,7 +149,7 @@ namespace Welnetix.Metadata
       public Boolean ChangeIndexType( LanridorIndexType indexType )
       {
          Boolean ret = false;
-         if ( indexType == LanridorIndexType.NONE )
+         if ( indexType == LanridorIndexType.None )
          {
             if ( hasSimpleIndex )
             {
@@ -467,6 +468,77 @@ namespace Welnetix.Metadata
          if ( newindexes.Count != Indexes.Length )
             Indexes = newindexes.ToArray();
       }
+
+      /// <summary>
+      /// Reads or writes the column element. The column's indexes are found later by
+      /// UpdateReferences.
+      /// </summary>
+      internal void UpdateData( Boolean save, XmlElement e )
+      {
+         if ( save )
+         {
+            LanridorXml.SetAttribute( e, "number", Number );
+            // An absent type or format reads back as the value a new column has.
+            if ( m_typePresent || Type != LanridorColumnType.NATIVE )
+            {
+               e.SetAttribute( "type", Type.ToString() );
+            }
+            LanridorXml.SetAttribute( e, "notNull", NotNull );
+            LanridorXml.Add( e, "name", Name );
+            LanridorXml.Add( e, "physical", Physical );
+            LanridorXml.Add( e, "datatype", Datatype.Type.ToString() );
+            LanridorXml.Add( e, "length", Datatype.Length.ToString() );
+            LanridorXml.Add( e, "usage", Usage );
+            if ( m_formatPresent || Format != LanridorColumnFormatType.empty )
+            {
+               LanridorXml.Add( e, "format", Format.ToString() );
+            }
+            LanridorXml.Add( e, "pseudoColumn", PseudoColumn );
+            LanridorXml.Add( e, "default", Default );
+            XmlElement stats = LanridorXml.Add( e, "statistics" );
+            LanridorXml.Add( stats, "cardinality", Cardinality );
+            LanridorXml.RemoveIfEmpty( stats );
+            LanridorXml.AddItems( e, "nodes", "node", Nodes, ( node, x ) =>
+            {
+               LanridorXml.Add( x, "nodeName", node.Node == null ? null : node.Node.Name );
+               XmlElement nodeStats = LanridorXml.Add( x, "statistics" );
+               LanridorXml.Add( nodeStats, "cardinality", node.Cardinality );
+               if ( node.CardinalityType != LanridorCardinalityType.UNKNOWN )
+               {
+                  LanridorXml.Add( nodeStats, "cardinalityType", node.CardinalityType.ToString() );
+               }
+               LanridorXml.RemoveIfEmpty( nodeStats );
+            } );
+            return;
+         }
+
+         Number = (UInt32)LanridorXml.ToNumber( e.GetAttribute( "number" ) );
+         m_typePresent = e.HasAttribute( "type" );
+         Type = LanridorXml.ToEnum( e.GetAttribute( "type" ), LanridorColumnType.NATIVE );
+         NotNull = LanridorXml.ToBool( e.GetAttribute( "notNull" ) );
+         Name = LanridorXml.GetString( e, "name" );
+         Physical = LanridorXml.GetString( e, "physical" );
+         Datatype = new LanridorColumnDatatype( this, LanridorXml.ToEnum( LanridorXml.GetString( e, "datatype" ), LanridorColumnDatatypeType.Undefined ), (Int32)LanridorXml.GetNumber( e, "length" ) );
+         Usage = LanridorXml.GetString( e, "usage" );
+         m_formatPresent = LanridorXml.Child( e, "format" ) != null;
+         Format = LanridorXml.ToEnum( LanridorXml.GetString( e, "format" ), LanridorColumnFormatType.empty );
+         PseudoColumn = LanridorXml.GetString( e, "pseudoColumn" );
+         Default = LanridorXml.GetString( e, "default" );
+         Cardinality = (UInt32)LanridorXml.GetNumber( LanridorXml.Child( e, "statistics" ), "cardinality" );
+         Nodes = LanridorXml.ReadItems( e, "nodes", "node", x =>
+         {
+            XmlElement nodeStatistics = LanridorXml.Child( x, "statistics" );
+            return new LanridorColumnNode
+            {
+               Column = this,
+               Node = LanridorXml.FindNode( Table.Database.Environment, LanridorXml.GetString( x, "nodeName" ) ),
+               Cardinality = (UInt32)LanridorXml.GetNumber( nodeStatistics, "cardinality" ),
+               CardinalityType = LanridorXml.ToEnum( LanridorXml.GetString( nodeStatistics, "cardinalityType" ), LanridorCardinalityType.UNKNOWN )
+            };
+         } );
+         Index = null;
+         Indexes = new LanridorIndex[0];
+      }
    }
 
    public partial class LanridorConstraintColumn
@@ -489,7 +561,7 @@ namespace Welnetix.Metadata
       /// Constructs a new column
       /// </summary>
       /// <param name="constr">LanridorConstraint this column is part of</param>
-      internal unsafe LanridorConstraintColumn( LanridorConstraint constr, odxapi.constraintColumn* col )
+      internal unsafe LanridorConstraintColumn( LanridorConstraint constr, XmlElement col )
       {
          Constraint = constr;
          UpdateData( false, col );
@@ -517,6 +589,19 @@ namespace Welnetix.Metadata
          Column = Constraint.Table.FindColumn( m_name );
          if ( Column == null )
             throw new Exception( String.Format( "Unknown column {0}", m_name ) );
+      }
+
+      internal void UpdateData( Boolean save, XmlElement e )
+      {
+         if ( save )
+         {
+            LanridorXml.SetAttribute( e, "number", Number );
+            LanridorXml.Add( e, "name", Column.Name );
+            return;
+         }
+
+         Number = (UInt32)LanridorXml.ToNumber( e.GetAttribute( "number" ) );
+         m_name = LanridorXml.GetString( e, "name" );
       }
    }
 
@@ -646,7 +731,7 @@ namespace Welnetix.Metadata
                   LanridorConstraint[] constraints = tbl.Constraints;
                   foreach ( LanridorConstraint con in constraints )
                   {
-                     if ( con.Type != LanridorConstraintType.FOREIGN && con.Columns.Length == 1 )
+                     if ( con.Type != LanridorConstraintType.Foreign && con.Columns.Length == 1 )
                      {
                         PrimaryReference = con;
                         break;
@@ -734,7 +819,7 @@ namespace Welnetix.Metadata
       /// Constructs a new constraint
       /// </summary>
       /// <param name="tbl">LanridorTable this constraint is part of</param>
-      internal unsafe LanridorConstraint( LanridorTable tbl, odxapi.constraint* constr )
+      internal unsafe LanridorConstraint( LanridorTable tbl, XmlElement constr )
       {
          Table = tbl;
          PrimaryReference = null;
@@ -782,7 +867,7 @@ namespace Welnetix.Metadata
 
       internal void UpdateReferences()
       {
-         if ( Type == LanridorConstraintType.FOREIGN )
+         if ( Type == LanridorConstraintType.Foreign )
          {
             if ( !String.IsNullOrEmpty( m_referenceTableName ) && !String.IsNullOrEmpty( m_referenceConstraintName ) )
             {
@@ -857,7 +942,7 @@ namespace Welnetix.Metadata
             for ( Int32 cc = 0; cc < constraints.Length; cc++ )
             {
                LanridorConstraint constraint = constraints[cc];
-               if ( constraint.Type == LanridorConstraintType.FOREIGN )
+               if ( constraint.Type == LanridorConstraintType.Foreign )
                {
                   LanridorConstraint pconstr = constraint.PrimaryReference;
                   // Only the constraint name is compared, not its table, so constraints with the
@@ -917,6 +1002,35 @@ namespace Welnetix.Metadata
          if ( newconstraints.Count != ForeignReferences.Length )
             ForeignReferences = newconstraints.ToArray();
       }
+
+      /// <summary>
+      /// Reads or writes the constraint element; a FOREIGN constraint names the table and the
+      /// constraint it references, which UpdateReferences resolves.
+      /// </summary>
+      internal void UpdateData( Boolean save, XmlElement e )
+      {
+         if ( save )
+         {
+            LanridorXml.SetAttribute( e, "number", Number );
+            e.SetAttribute( "type", Type.ToString() );
+            LanridorXml.Add( e, "name", Name );
+            LanridorXml.AddItems( e, "constraintColumns", "constraintColumn", Columns, ( column, x ) => column.UpdateData( true, x ) );
+            LanridorConstraint reference = PrimaryReference;
+            if ( reference != null )
+            {
+               LanridorXml.Add( e, "referenceTableName", reference.Table.Name );
+               LanridorXml.Add( e, "referenceConstraintName", reference.Name );
+            }
+            return;
+         }
+
+         Number = (UInt32)LanridorXml.ToNumber( e.GetAttribute( "number" ) );
+         Type = LanridorXml.ToEnum( e.GetAttribute( "type" ), LanridorConstraintType.PRIMARY );
+         Name = LanridorXml.GetString( e, "name" );
+         Columns = LanridorXml.ReadItems( e, "constraintColumns", "constraintColumn", x => new LanridorConstraintColumn( this, x ) );
+         m_referenceTableName = LanridorXml.GetString( e, "referenceTableName" );
+         m_referenceConstraintName = LanridorXml.GetString( e, "referenceConstraintName" );
+      }
    }
 
    public partial class LanridorIndexComponent
@@ -935,7 +1049,7 @@ namespace Welnetix.Metadata
       /// Constructs a new index component
       /// </summary>
       /// <param name="idx">LanridorIndex this component is part of</param>
-      internal unsafe LanridorIndexComponent( LanridorIndex idx, odxapi.indexComponent* comp )
+      internal unsafe LanridorIndexComponent( LanridorIndex idx, XmlElement comp )
       {
          Index = idx;
          UpdateData( false, comp );
@@ -970,6 +1084,30 @@ namespace Welnetix.Metadata
          {
             sb.Append( String.Format( "substring(\"{0}\" from {1} for {2}), ", Column.Name, StartByte, len ) );
          }
+      }
+
+      /// <summary>
+      /// Reads or writes the component element; the column is found by name in the index's table,
+      /// whose columns are read first.
+      /// </summary>
+      internal void UpdateData( Boolean save, XmlElement e )
+      {
+         if ( save )
+         {
+            LanridorXml.SetAttribute( e, "number", Number );
+            LanridorXml.SetAttribute( e, "startByte", StartByte );
+            LanridorXml.SetAttribute( e, "length", Length );
+            LanridorXml.Add( e, "name", Column.Name );
+            return;
+         }
+
+         Number = (UInt32)LanridorXml.ToNumber( e.GetAttribute( "number" ) );
+         StartByte = (Int32)LanridorXml.ToNumber( e.GetAttribute( "startByte" ) );
+         Length = (Int32)LanridorXml.ToNumber( e.GetAttribute( "length" ) );
+         String name = LanridorXml.GetString( e, "name" );
+         Column = Index.Table.FindColumn( name );
+         if ( Column == null )
+            throw new Exception( String.Format( "Unknown column {0}", name ) );
       }
    }
 }
