@@ -203,7 +203,7 @@ namespace Welnetix.Administrator
             string home = Environment.GetEnvironmentVariable("WELNETIX_HOME");
             // With WELNETIX_HOME unset, the executable is looked up by name alone, so it must be
             // on the search path.
-            string fname = (home != null) ? home + @"\bin\welnetix.exe" : "welnetix.exe";
+            string fname = (home != null) ? System.IO.Path.Combine(home, "bin", "welnetix.exe") : "welnetix.exe";
             return new ProcessStartInfo(fname)
             {
                 Arguments = string.Format("-port={0}", _port),

@@ -167,7 +167,7 @@ namespace Welnetix.Administrator
                 }
                 if (envNode != null)
                 {
-                    _linkPanel.InitializePanel(envNode);
+                    _linkPanel.InitializePanel(envNode, false);
                 }
                 else
                 {
@@ -206,7 +206,7 @@ namespace Welnetix.Administrator
                     Explorer.SelectedNode = Tabs.SelectedTab.TreeNode;
                     if (!refresh)
                     {
-                        Explorer.SelectedNode.OnSelected();
+                        Explorer.SelectedNode.OnSelected(false);
                     }
                     UpdateMenuUI(Explorer.SelectedNode);
                 }
@@ -283,7 +283,7 @@ namespace Welnetix.Administrator
         /// </summary>
         public void UpdateSaveCloseAllMenuFlags(WelnetixMenuItemFlags flags)
         {
-            foreach (var page in Tabs.TabPages)
+            foreach (WelnetixTabPage page in Tabs.TabPages)
             {
                 if (page.TreeNode != null)
                 {
@@ -385,7 +385,7 @@ namespace Welnetix.Administrator
                     }
                 }
                 Explorer.Nodes.Remove(treeNode);
-                Tabs.SelectPreviousPage();
+                Tabs.SelectPreviousPage(tabPage);
 
                 SaveSettings();
             }
@@ -574,7 +574,7 @@ namespace Welnetix.Administrator
         public WelnetixTreeNodeQuery AddQueryNode(OmniSearch.Windows.OmniSearch omniSearch)
         {
             WelnetixTabPage tabPage = null;
-            foreach (var page in Tabs.TabPages)
+            foreach (WelnetixTabPage page in Tabs.TabPages)
             {
                 if (page.OmniSearch != null && page.OmniSearch == omniSearch)
                 {
@@ -949,11 +949,11 @@ namespace Welnetix.Administrator
                             case DialogResult.Yes:
                                 if (envNode != null)
                                 {
-                                    envNode.SaveEnvironment();
+                                    envNode.SaveEnvironment(null);
                                 }
                                 else if (fileNode != null)
                                 {
-                                    fileNode.SaveEnvironment();
+                                    fileNode.SaveEnvironment(null);
                                 }
                                 if (lanridorEnvFile.IsModified)
                                 {
@@ -1407,7 +1407,7 @@ namespace Welnetix.Administrator
         private void LoadSettings(WelnetixHost localHost)
         {
             // Setup the main nodes.
-            var connections = new WelnetixTreeNodeMain(this, localHost, "Datasources");
+            var connections = new WelnetixTreeNodeMain(this, localHost, "Datasources", false);
             Explorer.Nodes.Add(connections);
             var queries = new WelnetixTreeNodeMain(this, localHost, "Saved Queries", true);
             Explorer.Nodes.Add(queries);
@@ -1701,7 +1701,7 @@ namespace Welnetix.Administrator
         /// </summary>
         private void GetAllPages(List<WelnetixTabPage> pages, WelnetixHost lanridorHost, bool all, bool modifyOnly)
         {
-            foreach (var page in Tabs.TabPages)
+            foreach (WelnetixTabPage page in Tabs.TabPages)
             {
                 if (page.TreeNode == null && lanridorHost != null)
                 {

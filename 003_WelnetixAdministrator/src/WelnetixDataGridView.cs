@@ -599,8 +599,8 @@ namespace Welnetix.Administrator
 		public static void SetColumnHeaderColor(DataGridViewColumn col)
 		{
 			col.HeaderCell.Style.WrapMode = DataGridViewTriState.False;
-			col.HeaderCell.Style.ForeColor = OmniSearch.PanelForeColor;
-			col.HeaderCell.Style.BackColor = OmniSearch.PanelBackColor;
+			col.HeaderCell.Style.ForeColor = Welnetix.OmniSearch.Windows.OmniSearch.PanelForeColor;
+			col.HeaderCell.Style.BackColor = Welnetix.OmniSearch.Windows.OmniSearch.PanelBackColor;
 		}
 
 		public int GetIntegerCellValue(int column, int row)

@@ -374,7 +374,7 @@ namespace Welnetix.Administrator
          return newFile;
       }
       //--------------------
-      public   enum  STATUS { READY, INDEXING, SAMPLING, QUERYING, EXPORTING }
+      public   enum  STATUS { READY, INDEXING, SAMPLING, QUERYING, EXPORTING, RUNNING_OMNISEARCH, SYNCHRONIZED, NOT_RUNNING }
       //--------------------
       private  string   _fileID;
       private  WelnetixHost _host;

@@ -25,7 +25,7 @@ namespace Welnetix.Administrator {
 		/// </summary>
 		private void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WelnetixFormMain));
+			System.ComponentModel.ComponentResourceManager resources = new Properties.Resources.FormMain();
 			this.menuStrip = new System.Windows.Forms.MenuStrip();
 			this.menuItemFile = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemFileNew = new System.Windows.Forms.ToolStripMenuItem();
@@ -133,6 +133,8 @@ namespace Welnetix.Administrator {
             this.menuItemFileSaveAs,
             this.menuItemFileSaveAll,
             this.toolStripSeparator1,
+            this.menuItemFileExport,
+            this.toolStripMenuItem3,
             this.menuItemFileExit});
 			this.menuItemFile.Name = "menuItemFile";
 			this.menuItemFile.Padding = new System.Windows.Forms.Padding(0, 0, 4, 0);
@@ -416,7 +418,11 @@ namespace Welnetix.Administrator {
             this.toolStripSeparator3,
             this.tsbNew,
             this.toolStripSeparator9,
-            this.tsbOpen});
+            this.tsbOpen,
+            this.toolStripSeparator10,
+            this.tsbSave,
+            this.toolStripSeparator11,
+            this.tsbClose});
 			this.toolStrip.Location = new System.Drawing.Point(0, 24);
 			this.toolStrip.Name = "toolStrip";
 			this.toolStrip.Padding = new System.Windows.Forms.Padding(6, 3, 0, 3);

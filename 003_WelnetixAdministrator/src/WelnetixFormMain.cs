@@ -19,8 +19,8 @@ namespace Welnetix.Administrator {
 			this.InitializeComponent();
             this.WelnetixApp = lanridorApp;
 			// Reading Handle creates the tree's native window if needed, so this must follow
-			// InitializeComponent. The "explorer" theme gives the tree the Explorer visual style.
-			WelnetixFormMain.SetWindowTheme(this.tvExplorer.Handle, "explorer", null);
+			// InitializeComponent. The "explorer" theme of uxtheme.dll (Windows only) gives the tree the Explorer visual style.
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) WelnetixFormMain.SetWindowTheme(this.tvExplorer.Handle, "explorer", null);
 			this.tvExplorer.HotTracking = true;
 			this.tvExplorer.FullRowSelect = true;
 			this.menuStrip.Renderer = new OmniSearchToolStripRenderer();

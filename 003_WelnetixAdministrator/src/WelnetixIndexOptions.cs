@@ -1464,7 +1464,8 @@ namespace Welnetix.Administrator
 
             {
 
-                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                // Mono's text box cell puts its own text box in place of this editor, so the base is left out there.
+                if (Type.GetType("Mono.Runtime") == null) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
                 var control = DataGridView.EditingControl as WelnetixIndexOptions.EditingControl;
 

@@ -22,7 +22,7 @@ namespace Welnetix.Administrator {
     /// </summary>
     public static void TraceOutput(this Object obj, String format, params Object[] args) {
       var frame = new StackFrame(1, true);
-      var fileInfo = new FileInfo(frame.GetFileName());
+      var fileInfo = frame.GetFileName() == null ? null : new FileInfo(frame.GetFileName());
     }
 
     public static void TraceStack(this Object obj) {

@@ -7,7 +7,6 @@ namespace Welnetix.Administrator
 
     using Welnetix.OmniSearch.Configuration;
 
-    using VellaRa.Resources;
 
     internal class WelnetixTaskUpdate : IDisposable
     {

@@ -297,7 +297,7 @@ namespace Welnetix.Administrator
       ContextMenuStrip.Items.Add(new ToolStripMenuItem("Close", null,
         delegate(object s, EventArgs a)
         {
-          Controller.CloseFile(this);
+          Controller.CloseFile(this, null);
         }, "Close"));
 
       if (all)
@@ -369,7 +369,7 @@ namespace Welnetix.Administrator
       ContextMenuStrip.Items.Add(new ToolStripMenuItem("Remove from Explorer", null,
         delegate(object s, EventArgs a)
         {
-          Controller.RemoveNode(this);
+          Controller.RemoveNode(this, true);
         }, "Remove"));
 
       ContextMenuStrip.Items.Add(new ToolStripSeparator());
@@ -380,7 +380,7 @@ namespace Welnetix.Administrator
       ContextMenuStrip.Items.Add(new ToolStripMenuItem("Expand", null,
         delegate(object s, EventArgs a)
         {
-          Controller.ExpandNode();
+          Controller.ExpandNode(false);
         }, "Expand"));
 
       if (all)
@@ -393,7 +393,7 @@ namespace Welnetix.Administrator
       ContextMenuStrip.Items.Add(new ToolStripMenuItem("Collapse", null,
         delegate(object s, EventArgs a)
         {
-          Controller.CollapseNode();
+          Controller.CollapseNode(false);
         }, "Collapse"));
 
       if (all)

@@ -123,6 +123,37 @@ namespace Welnetix.Metadata
             return db;
         }
 
+        /// <summary>
+        /// Adds a node and places every database on it: a database whose one node is unnamed (a
+        /// simple environment) takes it, with its tables that have one unnamed node; any other
+        /// database gets a node of its own on it, as AddDatabase gives one per environment node.
+        /// </summary>
+        public LanridorEnvironmentNode AddNode()
+        {
+            var node = new LanridorEnvironmentNode(this);
+            var dest = new LanridorEnvironmentNode[Nodes.Length + 1];
+            Nodes.CopyTo(dest, 0);
+            dest[dest.Length - 1] = node;
+            Nodes = dest;
+
+            foreach (var db in Databases)
+            {
+                if (db.Nodes.Length == 1 && db.Nodes[0].Node == null)
+                {
+                    db.Nodes[0].Node = node;
+                    foreach (var table in db.Tables)
+                        if (table.Nodes.Length == 1 && table.Nodes[0].Node == null)
+                            table.Nodes[0].Node = node;
+                    continue;
+                }
+                var dbNodes = new LanridorDatabaseNode[db.Nodes.Length + 1];
+                db.Nodes.CopyTo(dbNodes, 0);
+                dbNodes[dbNodes.Length - 1] = new LanridorDatabaseNode(db, node);
+                db.Nodes = dbNodes;
+            }
+            return node;
+        }
+
         public void DeleteDatabase(LanridorDatabase db)
         {
             var list = new List<LanridorDatabase>(Databases);
