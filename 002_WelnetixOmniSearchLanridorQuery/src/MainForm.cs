@@ -5,9 +5,6 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 
-// The InternalsVisibleTo item of the project file is not emitted while GenerateAssemblyInfo is off.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Welnetix.Tests")]
-
 namespace Welnetix.OmniSearch.Windows
 {
     /// <summary>

@@ -27,6 +27,7 @@ namespace Welnetix.Administrator
             set
             {
                 Items.Clear();
+                Size = value.Size;
                 _host = new ToolStripControlHost(value) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = Size };
                 Items.Add(_host);
             }

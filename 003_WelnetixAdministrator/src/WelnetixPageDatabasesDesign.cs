@@ -189,14 +189,18 @@ namespace Welnetix.Administrator
             if (node == null) return;
 
             string value = Convert.ToString(dgvNodes[e.ColumnIndex, e.RowIndex].Value);
-            if (e.ColumnIndex == _nodeName.Index)
+            if (e.ColumnIndex == _nodeName.Index && value != node.Name)
             {
                 node.Name = value;
                 DisplayDatabaseGrid();
             }
-            else if (e.ColumnIndex == _nodeConnection.Index)
+            else if (e.ColumnIndex == _nodeConnection.Index && value != (node.ConnectionString ?? string.Empty))
             {
                 node.ConnectionString = value;
+            }
+            else
+            {
+                return;
             }
             _lanridorEnvironmentFile.SetModifiedFlag(true);
         }
@@ -214,11 +218,7 @@ namespace Welnetix.Administrator
                     throw new Exception("Internal error (null database node)");
                 }
 
-                if (e.ColumnIndex == _databaseName.Index)
-                {
-                    _envNode.SelectDatabase(dbNode.Database);
-                }
-                else if (e.ColumnIndex == _databaseEdit.Index)
+                if (e.ColumnIndex == _databaseEdit.Index)
                 {
                     var page = new WelnetixPageDatabaseNode();
                     page.DataChanged += (s, a) => DisplayDatabaseRow(row, dbNode);
@@ -238,6 +238,20 @@ namespace Welnetix.Administrator
             catch (Exception ex)
             {
                 WelnetixMessageBox.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// A click on a database's name opens the database.
+        /// </summary>
+        private void dgvDatabases_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != _databaseName.Index) return;
+
+            var dbNode = dgvDatabases.Rows[e.RowIndex].Tag as LanridorDatabaseNode;
+            if (dbNode != null)
+            {
+                _envNode.SelectDatabase(dbNode.Database);
             }
         }
 
@@ -301,6 +315,7 @@ namespace Welnetix.Administrator
             dgvDatabases.BorderStyle = BorderStyle.Fixed3D;
             dgvDatabases.Dock = DockStyle.Top;
             dgvDatabases.CellContentClick += dgvDatabases_CellContentClick;
+            dgvDatabases.CellClick += dgvDatabases_CellClick;
             tlpData.Controls.Add(dgvDatabases, 1, 3);
 
             AutoScaleDimensions = new SizeF(6F, 13F);

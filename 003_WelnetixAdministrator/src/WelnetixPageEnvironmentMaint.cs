@@ -318,7 +318,8 @@ namespace Welnetix.Administrator
                 bool allDatabases = true;
                 foreach (WelnetixTaskUpdateInfo.DatabaseInfo db in node.databases)
                 {
-                    bool allTables = true;
+                    // A database without tables keeps its own check.
+                    bool allTables = db.tables.Count != 0 || db.row == null || (bool)db.row.Cells[0].Value;
                     foreach (WelnetixTaskUpdateInfo.TableInfo table in db.tables)
                     {
                         allTables &= (bool)table.row.Cells[0].Value;

@@ -139,7 +139,8 @@ namespace Welnetix.Administrator
 
         private void dgvComponents_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (_inProgress || e.RowIndex < 0) return;
+            // Only the column, start byte and length cells hold values of the component.
+            if (_inProgress || e.RowIndex < 0 || e.ColumnIndex > 2) return;
 
             try
             {
@@ -157,6 +158,10 @@ namespace Welnetix.Administrator
                     {
                         throw new Exception("Internal error (null column)");
                     }
+                    if (c == comp.Column)
+                    {
+                        return;
+                    }
                     comp.Column = c;
                 }
                 else
@@ -168,6 +173,10 @@ namespace Welnetix.Administrator
                         _inProgress = true;
                         dgvComponents[e.ColumnIndex, e.RowIndex].Value = (e.ColumnIndex == 1 ? comp.StartByte : comp.Length).ToString();
                         _inProgress = false;
+                        return;
+                    }
+                    if (number == (e.ColumnIndex == 1 ? comp.StartByte : comp.Length))
+                    {
                         return;
                     }
                     if (e.ColumnIndex == 1)

@@ -131,11 +131,7 @@ namespace Welnetix.Administrator
             var table = dgvTables.Rows[e.RowIndex].Tag as LanridorTable;
             if (table == null) return;
 
-            if (e.ColumnIndex == _tableName.Index)
-            {
-                _envNode.SelectTableNode(table);
-            }
-            else if (e.ColumnIndex == _tableDelete.Index)
+            if (e.ColumnIndex == _tableDelete.Index)
             {
                 if (Controller.DeleteTable(_envNode, table))
                 {
@@ -144,6 +140,20 @@ namespace Welnetix.Administrator
                     labelTables.RefreshContent();
                     RefreshScroll();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A click on a table's name opens the table.
+        /// </summary>
+        private void dgvTables_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != _tableName.Index) return;
+
+            var table = dgvTables.Rows[e.RowIndex].Tag as LanridorTable;
+            if (table != null)
+            {
+                _envNode.SelectTableNode(table);
             }
         }
 
@@ -192,6 +202,7 @@ namespace Welnetix.Administrator
             dgvTables.BorderStyle = BorderStyle.Fixed3D;
             dgvTables.Dock = DockStyle.Top;
             dgvTables.CellContentClick += dgvTables_CellContentClick;
+            dgvTables.CellClick += dgvTables_CellClick;
             tlpData.Controls.Add(dgvTables, 1, 2);
 
             AutoScaleDimensions = new SizeF(6F, 13F);

@@ -41,11 +41,11 @@ namespace Welnetix.Administrator
             _nodeEdit = dgvNodes.AddImageColumn("Edit", "", Resources.edit);
 
             // The cell order 0 Name, 1 Rows, 2 Columns, 3 Indexes must match DisplayTableGrid.
-            _tableName = dgvTables.AddColumn("Name", "Table Name", 200, DataGridViewContentAlignment.NotSet);
+            _tableName = dgvTables.AddColumn("Name", "Table Name", 0, DataGridViewContentAlignment.NotSet);
             _tableName.ReadOnly = true;
             dgvTables.AddNumericColumn("Rows", "Rows", 100, DataGridViewContentAlignment.MiddleRight, false);
             dgvTables.AddNumericColumn("Columns", "Columns", 70, DataGridViewContentAlignment.MiddleRight, false);
-            dgvTables.AddNumericColumn("Indexes", "Indexes", 0, DataGridViewContentAlignment.MiddleRight, false);
+            dgvTables.AddNumericColumn("Indexes", "Indexes", 70, DataGridViewContentAlignment.MiddleRight, false);
 
             labelDatabase.Content = pageDatabaseNode;
             labelNodes.Content = dgvNodes;
@@ -214,7 +214,10 @@ namespace Welnetix.Administrator
             }
         }
 
-        private void dgvTables_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        /// <summary>
+        /// A click on a table's name opens the table.
+        /// </summary>
+        private void dgvTables_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex != _tableName.Index) return;
 
@@ -369,7 +372,7 @@ namespace Welnetix.Administrator
             dgvTables.BackgroundColor = SystemColors.Window;
             dgvTables.BorderStyle = BorderStyle.Fixed3D;
             dgvTables.Dock = DockStyle.Top;
-            dgvTables.CellContentClick += dgvTables_CellContentClick;
+            dgvTables.CellClick += dgvTables_CellClick;
             tlpData.Controls.Add(dgvTables, 1, 2);
             tlpContent.Controls.Add(tlpData, 0, 3);
 

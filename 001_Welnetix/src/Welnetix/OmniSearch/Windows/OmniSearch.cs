@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using Welnetix.Metadata;
 using Welnetix.OmniSearch.Configuration;
 
-// The InternalsVisibleTo item of the project file is not emitted while GenerateAssemblyInfo is off.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Welnetix.Tests")]
-
 namespace Welnetix.OmniSearch.Windows
 {
     /// <summary>
@@ -42,7 +39,7 @@ namespace Welnetix.OmniSearch.Windows
             public string Buffer { get; set; }
         }
 
-        public const string QUERY_FILTER = "Query Files (*.odxq)|*.odxq|All Files (*.*)|*.*";
+        const string QUERY_FILTER = "Query Files (*.odxq)|*.odxq|All Files (*.*)|*.*";
 
         public static Color PanelForeColor { get { return Color.White; } }
 

@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+using Welnetix.Administrator;
+using Welnetix.Metadata;
+using Xunit;
+
+namespace Welnetix.Tests
+{
+    /// <summary>
+    /// The administrator's environment pages (new-environment wizard, design, maintenance,
+    /// activity, table grids and pop-ups) against the engine stand-in.
+    /// </summary>
+    public class AdminPagesTests : IDisposable
+    {
+        readonly StandIn _engine = StandIn.Start();
+        readonly WelnetixHost _host;
+
+        public AdminPagesTests()
+        {
+            _host = new WelnetixHost(Dns.GetHostName());
+            _host.Odbc.Port = _engine.Port;
+            _host.PerformConnect();
+        }
+
+        public void Dispose()
+        {
+            _host.PerformDisconnect();
+            _engine.Dispose();
+        }
+
+        [Fact]
+        public void WizardSavesTheNewEnvironmentAndHandsItToTheController()
+        {
+            var controller = new WelnetixController(new WelnetixTreeView()) { Tabs = new WelnetixTabControl { Dock = DockStyle.Fill } };
+            var envFile = new WelnetixEnvFile(_host, null, null, true);
+            envFile.InitializeContent();
+            var wizard = new WelnetixPanelWizard(controller);
+            wizard.InitializePanel(new List<WelnetixHost> { _host }, envFile);
+            wizard.UpdatePanel();
+            var tab = new WelnetixTabPage();
+            tab.Controls.Add(wizard);
+            controller.Tabs.TabPages.Add(tab);
+            using (var form = Show(controller.Tabs))
+            {
+                // No .xml name, so saving asks nothing about an SQL file.
+                string file = Path.Combine(_engine.DataDir, "new.env");
+                Field<TextBox>(wizard, "tbFileName").Text = file;
+                Click(wizard, "buttonNext_Click");
+                Field<TextBox>(Field<WelnetixPageDatabaseNode>(wizard, "pageDatabaseNode"), "tbName").Text = "SALES";
+                Click(wizard, "buttonNext_Click");
+
+                var saved = new LanridorEnvironment();
+                saved.Initialize(File.ReadAllText(file));
+                Assert.Equal("SALES", saved.Databases.Single().Name);
+                Assert.False(envFile.IsModified || envFile.IsNewFile);
+                // SaveFileNew took the wizard's tab away (this explorer has no tree to take the
+                // node).
+                Assert.DoesNotContain(tab, controller.Tabs.TabPages.Cast<TabPage>());
+            }
+        }
+
+        [Fact]
+        public void UpdateIndexesFromMaintenanceReportsTheRowsOfTheTable()
+        {
+            LanridorTable table;
+            var envFile = Open(out table, "CUSTOMERS");
+            var page = new WelnetixPageEnvironmentMaint(null) { Dock = DockStyle.Fill };
+            using (Show(page))
+            {
+                bool completed = false;
+                page.UpdateCompleted += (s, a) => completed = true;
+                // As a table panel asks for its own table.
+                envFile.UpdateTable = table;
+                page.InitializePanel(EnvironmentNode(envFile));
+                page.UpdatePanel();
+                page.ExecuteUpdate(WelnetixTaskUpdate.TASK_UPDATE_INDEXES);
+                Pump(() => completed);
+
+                var row = Field<WelnetixDataGridView>(page, "dgvTables").Rows[0];
+                Assert.Equal(new object[] { "Updated", "3" }, new[] { row.Cells["Status"].Value, row.Cells["Rows"].Value });
+                Assert.Equal("UPDATE INDEXES for table CUSTOMERS", envFile.UpdateTask.UpdateInfo.command);
+                Assert.Equal(WelnetixEnvFile.STATUS.READY, envFile.Status);
+            }
+        }
+
+        [Fact]
+        public void ActivityOfHostAndEnvironmentShowsTheEnvironmentsConnection()
+        {
+            LanridorTable table;
+            var envFile = Open(out table, "CUSTOMERS");
+            foreach (var init in new Action<WelnetixActivityView>[]
+            {
+                view => view.InitializePanel(new WelnetixTreeNodeHost(new WelnetixController(new WelnetixTreeView()), _host)),
+                view => view.InitializePanel(EnvironmentNode(envFile)),
+            })
+            {
+                var view = new WelnetixActivityView();
+                using (Show(view))
+                {
+                    init(view);
+                    var grid = Field<WelnetixActivityDataGrid>(view, "dgvConnections");
+                    view.ActivateAsync();
+                    Pump(() => grid.Rows.Count > 0);
+                    Assert.Equal(envFile.FileName, grid.Rows.Cast<DataGridViewRow>().Single().Cells["EnvFile"].Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void TableEditedInTheGridsAndPopUpsGivesItsCreateStatement()
+        {
+            var env = new LanridorEnvironment();
+            env.Initialize();
+            var table = env.Databases[0].AddTable();
+            table.Name = "CUSTOMERS";
+            var envFile = new WelnetixEnvFile(_host, Path.Combine(_engine.DataDir, "env.xml"), null, true);
+            envFile.CopyContent(env);
+
+            var columns = new WelnetixGridColumns();
+            columns.Initialize(envFile, null);
+            columns.DisplayRows(table, 0);
+            columns.AddColumn(table.AddColumn());
+            columns["Name", 0].Value = "id";
+            columns["Datatype", 0].Value = WelnetixEnum.LanridorColumnDatatypeTypes.First(e => Equals(e.Value, LanridorColumnDatatypeType.CHARACTER));
+            columns["Length", 0].Value = "10";
+            columns["Index", 0].Value = WelnetixEnum.Get(LanridorIndexType.Welnetix);
+            var options = new WelnetixPageIndexOptions((WelnetixIndexOptions)columns["IndexOptions", 0].Value);
+            Field<CheckBox>(options, "cbBitmap").Checked = true;
+
+            var node = new WelnetixPageTableNode();
+            node.InitializePage(table.Nodes[0]);
+            Field<TextBox>(node, "tbPhysical").Text = "customers.csv";
+            Field<ComboBox>(node, "cbCaching").SelectedItem = LanridorTableCachingType.DEFAULT;
+
+            var index = new WelnetixPageIndex();
+            index.InitializePage(envFile, table.AddIndex(LanridorIndexType.QuickText));
+            Field<TextBox>(index, "tbName").Text = "by_id";
+
+            Assert.Equal("create table \"CUSTOMERS\" physical \"customers.csv\" ( \"ID\" character(10) Welnetix Bitmap, "
+                + "Welnetix \"ID\" (\"ID\") Bitmap, QuickText \"BY_ID\" (\"ID\") ) in \"env.xml\";\n", table.CreateDDL(envFile.Name));
+        }
+
+        [Fact]
+        public void ColumnGridKeepsNamesUppercaseAndTheSimpleIndexOnItsColumn()
+        {
+            var env = new LanridorEnvironment();
+            env.Initialize();
+            var table = env.Databases[0].AddTable();
+            var envFile = new WelnetixEnvFile(_host, Path.Combine(_engine.DataDir, "env.xml"), null, true);
+            envFile.CopyContent(env);
+            var columns = new WelnetixGridColumns();
+            columns.Initialize(envFile, null);
+            columns.DisplayRows(table, 0);
+            var column = table.AddColumn();
+            columns.AddColumn(column);
+            int named = 0;
+            columns.NameChanged += (s, a) => named++;
+
+            columns["Index", 0].Value = WelnetixEnum.Get(LanridorIndexType.Welnetix);
+            columns["Name", 0].Value = "city";
+            columns["Datatype", 0].Value = WelnetixEnum.Separator;
+
+            Assert.Equal(new[] { "CITY", "CITY" }, new[] { column.Name, column.Index.Name });
+            Assert.Equal("CITY", columns["Name", 0].Value);
+            Assert.Equal(1, named);
+            Assert.True(column.hasSimpleIndex);
+            // A separator line of the list is no datatype.
+            Assert.Equal(LanridorColumnDatatypeType.Undefined, column.Datatype.Type);
+            Assert.Equal(column, columns.GetLanridorColumn(0));
+        }
+
+        [Fact]
+        public void MaintenanceGridGroupsTablesUnderTheirDatabaseAndChecksThemTogether()
+        {
+            LanridorTable table;
+            var envFile = Open(out table, "CUSTOMERS", "ORDERS");
+            envFile.Content.AddDatabase().Name = "HR";
+            var page = new WelnetixPageEnvironmentMaint(null);
+            page.InitializePanel(EnvironmentNode(envFile));
+            page.UpdatePanel();
+            var grid = Field<WelnetixDataGridView>(page, "dgvTables");
+            Assert.Equal(new[] { "NEW_DATABASE", "    CUSTOMERS", "    ORDERS", "HR" },
+                grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value));
+
+            var check = typeof(WelnetixPageEnvironmentMaint).GetMethod("dgvTables_CheckedChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+            Action<int, bool> set = (i, value) =>
+            {
+                grid.Rows[i].Cells[0].Value = value;
+                check.Invoke(page, new object[] { grid, new DataGridViewCellEventArgs(0, i) });
+            };
+            Func<string> checks = () => String.Concat(grid.Rows.Cast<DataGridViewRow>().Select(r => (bool)r.Cells[0].Value ? "x" : "-"));
+
+            set(0, true);
+            Assert.Equal("xxx-", checks());
+            set(2, false);
+            Assert.Equal("-x--", checks());
+            set(2, true);
+            Assert.Equal("xxx-", checks());
+            var info = (WelnetixTaskUpdateInfo.DatabaseInfo)grid.Rows[0].Tag;
+            Assert.True(info.selected && info.tables.All(t => t.selected));
+        }
+
+        [Fact]
+        public void AddedNodeIsPlacedInEveryDatabaseAndShownOnTheDesignPage()
+        {
+            LanridorTable table;
+            var envFile = Open(out table, "CUSTOMERS");
+            var hr = envFile.Content.AddDatabase();
+            // Marked before the tree node exists: the node would tell a main window, which this
+            // test has none of.
+            envFile.SetModifiedFlag(true);
+            var page = new WelnetixPageDatabasesDesign(null);
+            page.InitializePanel(EnvironmentNode(envFile));
+            page.UpdatePanel();
+
+            page.AddNewNode();
+            var node = envFile.Content.Nodes.Single();
+            // The unnamed node of each database, and of its one-node tables, takes the first node.
+            Assert.Equal(new[] { node, node }, envFile.Content.Databases.Select(db => db.Nodes.Single().Node));
+            Assert.Same(node, table.Nodes.Single().Node);
+            Assert.Equal(LanridorEnvironmentNode.NEW_NODE, Field<WelnetixDataGridView>(page, "dgvNodes")[0, 0].Value);
+
+            page.AddNewNode();
+            Assert.Equal(2, hr.Nodes.Length);
+            Assert.Same(envFile.Content.Nodes[1], hr.Nodes[1].Node);
+            Assert.Equal(4, Field<WelnetixDataGridView>(page, "dgvDatabases").Rows.Count);
+        }
+
+        /// <summary>
+        /// A simple environment file of the stand-in whose tables read a data file of three rows,
+        /// opened as the administrator opens it.
+        /// </summary>
+        WelnetixEnvFile Open(out LanridorTable first, params string[] tables)
+        {
+            var env = new LanridorEnvironment();
+            env.Initialize();
+            foreach (var name in tables)
+            {
+                var table = env.Databases[0].AddTable();
+                table.Name = name;
+                table.Nodes[0].Physical = _engine.Write(name.ToLower() + ".csv", "ID\n1\n2\n3\n");
+                table.AddColumn().Name = "ID";
+            }
+            string path = Path.Combine(_engine.DataDir, "env.xml");
+            env.Write(path, true);
+
+            var envFile = new WelnetixEnvFile(_host, path, null, true);
+            envFile.Odbc.Port = _engine.Port;
+            envFile.OpenContent();
+            first = envFile.Content.Databases[0].Tables[0];
+            return envFile;
+        }
+
+        static WelnetixTreeNodeEnvironment EnvironmentNode(WelnetixEnvFile envFile)
+        {
+            return new WelnetixTreeNodeEnvironment(new WelnetixController(new WelnetixTreeView()), envFile);
+        }
+
+        static Form Show(Control content)
+        {
+            var form = new Form { Size = new System.Drawing.Size(1000, 700) };
+            content.Dock = DockStyle.Fill;
+            form.Controls.Add(content);
+            form.Show();
+            return form;
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end; Thread.Sleep(10))
+            {
+                Application.DoEvents();
+            }
+            Assert.True(done());
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+    }
+}
