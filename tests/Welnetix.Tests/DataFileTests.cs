@@ -22,12 +22,11 @@ namespace Welnetix.Tests
         const string Fruit = "id,name,price\n1,Apple,1.5\n2,Pear,0.75\n3,\"Plum, red\",2\n";
 
         readonly StandIn _engine = StandIn.Start();
+        readonly PostedContext _posted = new PostedContext();
         readonly WelnetixHost _host;
 
         public DataFileTests()
         {
-            // The pages post the end of sampling to the thread they run on.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             _engine.Write("fruit.csv", Fruit);
             _host = new WelnetixHost(Dns.GetHostName());
             _host.Odbc.Port = _engine.Port;
@@ -102,7 +101,7 @@ namespace Welnetix.Tests
             var status = Find<Label>(panel, "labelStatus");
 
             Find<TextBox>(page, "textBoxFile").Text = Path.Combine(_engine.DataDir, "missing.csv");
-            page.ExecuteButtonNextClickAsync(null);
+            Next(page, null);
             Pump(() => envFile.Status == WelnetixEnvFile.STATUS.READY);
             Assert.Contains("missing.csv", status.Text);
             Assert.True(page.IsFirstPage);
@@ -111,7 +110,7 @@ namespace Welnetix.Tests
             // Cancel (WelnetixPanelFile.buttonCancel_Click) marks the panel's sample cancelled while
             // it runs.
             Find<TextBox>(page, "textBoxFile").Text = Path.Combine(_engine.DataDir, "fruit.csv");
-            page.ExecuteButtonNextClickAsync(null);
+            Next(page, null);
             ((SampleData)typeof(WelnetixPanelFile).GetField("_sampleData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel)).Cancelled = true;
             Pump(() => envFile.Status == WelnetixEnvFile.STATUS.READY);
             Assert.Equal("Sampling was cancelled", status.Text);
@@ -145,7 +144,7 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void ColumnsWithoutAHeaderAreNumberedAndNamesAreMadeUnique()
+        public void OptionsNameTheDelimiterAndHeaderAndNamesAreIdentifiers()
         {
             var sample = new SampleData { Delimiter = ',', HasHeader = false };
             Assert.True(sample.ParseOptions("DELIMITER='\\t'"));
@@ -179,9 +178,17 @@ namespace Welnetix.Tests
             var page = Find<WelnetixPageFileTable>(panel, "WelnetixPageFileTable");
             Find<TextBox>(page, "textBoxFile").Text = Path.Combine(_engine.DataDir, file);
             bool done = false;
-            Assert.True(page.ExecuteButtonNextClickAsync(() => done = true));
+            Assert.True(Next(page, () => done = true));
             Pump(() => done);
             return page;
+        }
+
+        bool Next(WelnetixPageFileTable page, Action completed)
+        {
+            // The page posts the end of sampling to the test's thread, where Pump runs it. (A new
+            // control puts the WinForms context back, so it is set here.)
+            SynchronizationContext.SetSynchronizationContext(_posted);
+            return page.ExecuteButtonNextClickAsync(completed);
         }
 
         static Form Show(WelnetixPanelFile panel)
@@ -201,11 +208,34 @@ namespace Welnetix.Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
-        static void Pump(Func<bool> done)
+        void Pump(Func<bool> done)
         {
             for (var end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end; Thread.Sleep(10))
+            {
+                _posted.Run();
                 Application.DoEvents();
+            }
             Assert.True(done());
+        }
+
+        /// <summary>
+        /// Keeps what is posted to this thread until Run.
+        /// </summary>
+        class PostedContext : SynchronizationContext
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _posted.Enqueue(() => d(state));
+            }
+
+            public void Run()
+            {
+                Action action;
+                while (_posted.TryDequeue(out action))
+                    action();
+            }
         }
     }
 }
