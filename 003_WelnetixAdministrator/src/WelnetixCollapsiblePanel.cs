@@ -92,7 +92,7 @@ namespace Welnetix.Administrator
             _prompt.Click       += OnToggle;
 
             _toggle.Image        = WelnetixResources.minus;
-            _toggle.Dock         = DockStyle.Fill;
+            _toggle.Dock         = DockStyle.Top;
             _toggle.Margin       = new Padding( 3, 3, 1, 0 );
             _toggle.Size         = new Size( 13, 13 );
             _toggle.Click       += OnToggle;

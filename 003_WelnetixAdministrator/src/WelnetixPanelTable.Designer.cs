@@ -170,7 +170,7 @@ namespace Welnetix.Administrator {
             this.tlpData.ColumnCount = 2;
             this.tlpTool.SetColumnSpan(this.tlpData, 2);
             this.tlpData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 125F));
-            this.tlpData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tlpData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tlpData.Controls.Add(this.labelTable, 0, 0);
             this.tlpData.Controls.Add(this.labelTableSeparator, 0, 1);
             this.tlpData.Controls.Add(this.labelNodes, 0, 2);

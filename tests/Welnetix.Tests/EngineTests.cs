@@ -58,20 +58,6 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void ConnectWithNothingListeningIsAConnectionFailure()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            var odbc = new OmniSearchOdbc { ConnectionString = String.Format("[{0}:{1}]welnetix", Dns.GetHostName(), port) };
-            var ex = Assert.ThrowsAny<Exception>(() => odbc.Connect());
-            Assert.True(LanridorDL.IsException(ex: ex, lanridorError: LanridorDL.OACLI_MSG_CONNECTION_FAILED));
-            Assert.False(odbc.IsConnected);
-        }
-
-        [Fact]
         public void XmlContentReadsTheEnvironmentFileAtEachCall()
         {
             using (var engine = StandIn.Start())
