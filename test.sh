@@ -11,18 +11,14 @@ fi
 export MONO_IOMAP=all
 dotnet build Welnetix.sln -c Release -nologo -v q
 nuget=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-log=$(mktemp)
-set +e
+xml=$(mktemp)
+# The result file is judged, not the runner's exit code: under Mono, WinForms finalizers may still fail
+# after the run, at process exit, when the X display is gone.
 xvfb-run -a mono "$nuget/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/Welnetix.Tests/bin/Release/net48/Welnetix.Tests.dll -parallel none 2>&1 | tee "$log"
-rc=${PIPESTATUS[0]}
-set -e
-line=$(grep -E 'Total: [0-9]+' "$log" | tail -n 1)
-total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
-failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
-errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
-skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
-rm -f "$log"
-[ -n "$total" ] || { echo "0 passed, 1 failed"; exit 1; }
-echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
-[ "$rc" -eq 0 ] && [ "$failed" -eq 0 ] && [ "$errors" -eq 0 ]
+  tests/Welnetix.Tests/bin/Release/net48/Welnetix.Tests.dll -parallel none -noappdomain -xml "$xml" || true
+count() { grep -o "<assembly [^>]*" "$xml" | sed -nE "s/.* $1=\"([0-9]+)\".*/\1/p" | head -n 1; }
+passed=$(count passed); failed=$(count failed); errors=$(count errors)
+rm -f "$xml"
+[ -n "$passed" ] || { echo "0 passed, 1 failed"; exit 1; }
+echo "$passed passed, $((failed + errors)) failed"
+[ "$passed" -gt 0 ] && [ "$failed" -eq 0 ] && [ "$errors" -eq 0 ]

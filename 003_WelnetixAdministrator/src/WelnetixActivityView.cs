@@ -57,8 +57,9 @@ namespace Welnetix.Administrator
             // The grids expand and collapse their node rows only while someone listens.
             dgvConnections.RowExpanded += (s, a) => { };
             dgvStatements.RowExpanded += (s, a) => { };
-            dgvConnections.CellFormatting += grid_CellFormatting;
-            dgvStatements.CellFormatting += grid_CellFormatting;
+            // A row that is no parent has no tree image.
+            WelnetixLayout.BlankEmptyImages(dgvConnections, 0);
+            WelnetixLayout.BlankEmptyImages(dgvStatements, 0);
 
             labelConnections.Content = dgvConnections;
             labelStatements.Content = dgvStatements;
@@ -134,20 +135,6 @@ namespace Welnetix.Administrator
             }
             grid.ResumeLayout();
         }
-
-        /// <summary>
-        /// A row that is no parent has no tree image; Mono would draw its error image there.
-        /// </summary>
-        private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
-        {
-            if (e.ColumnIndex == 0 && e.Value == null)
-            {
-                e.Value = NoImage;
-                e.FormattingApplied = true;
-            }
-        }
-
-        private static readonly Image NoImage = Properties.Resources.blank;
 
         private TableLayoutPanel tlpData;
         private WelnetixCollapsiblePanel labelConnections;

@@ -8,7 +8,7 @@ using Welnetix.Metadata;
 namespace Welnetix.Administrator
 {
     [ToolboxItem(false)]
-    internal partial class WelnetixPageConstraint : UserControl
+    internal partial class WelnetixPageConstraint : WelnetixPopUpContent
     {
         private WelnetixPopUpPage _panel;
         private WelnetixEnvFile _lanridorEnvironmentFile;

@@ -13,7 +13,7 @@ using Welnetix.Metadata;
 namespace Welnetix.Administrator
 {
     [ToolboxItem(false)]
-    class WelnetixPageDatabaseNode : UserControl
+    class WelnetixPageDatabaseNode : WelnetixPopUpContent
     {
         private WelnetixPopUpPage _panel = null;
         private Label _statusLabel = null;

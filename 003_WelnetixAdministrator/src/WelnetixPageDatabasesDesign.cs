@@ -277,46 +277,13 @@ namespace Welnetix.Administrator
             ((ISupportInitialize)dgvDatabases).BeginInit();
             SuspendLayout();
 
-            tlpData.ColumnCount = 2;
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 125F));
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            tlpData.Dock = DockStyle.Fill;
-            tlpData.RowCount = 5;
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-
-            header.AutoSize = true;
-            header.Dock = DockStyle.Fill;
-            header.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold);
-            header.Padding = new Padding(3);
-            header.TextAlign = ContentAlignment.MiddleLeft;
-            tlpData.Controls.Add(header, 0, 0);
-            tlpData.SetColumnSpan(header, 2);
-            basadToggle.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            basadToggle.AutoSize = true;
-            tlpData.Controls.Add(basadToggle, 1, 1);
-
-            labelNodes.PromptText = "Nodes";
-            labelNodes.Dock = DockStyle.Fill;
-            tlpData.Controls.Add(labelNodes, 0, 2);
-            dgvNodes.BackgroundColor = SystemColors.Window;
-            dgvNodes.BorderStyle = BorderStyle.Fixed3D;
-            dgvNodes.Dock = DockStyle.Top;
+            WelnetixLayout.SetSections(tlpData, 5);
+            WelnetixLayout.AddDesignHeader(tlpData, header, basadToggle);
+            WelnetixLayout.AddGridSection(tlpData, 2, labelNodes, "Nodes", dgvNodes);
             dgvNodes.CellValueChanged += dgvNodes_CellValueChanged;
-            tlpData.Controls.Add(dgvNodes, 1, 2);
-
-            labelDatabases.PromptText = "Databases";
-            labelDatabases.Dock = DockStyle.Fill;
-            tlpData.Controls.Add(labelDatabases, 0, 3);
-            dgvDatabases.BackgroundColor = SystemColors.Window;
-            dgvDatabases.BorderStyle = BorderStyle.Fixed3D;
-            dgvDatabases.Dock = DockStyle.Top;
+            WelnetixLayout.AddGridSection(tlpData, 3, labelDatabases, "Databases", dgvDatabases);
             dgvDatabases.CellContentClick += dgvDatabases_CellContentClick;
             dgvDatabases.CellClick += dgvDatabases_CellClick;
-            tlpData.Controls.Add(dgvDatabases, 1, 3);
 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;

@@ -49,7 +49,7 @@ namespace Welnetix.Administrator
             // WelnetixTaskUpdate finds its cells by these column names; the check box is cell 0.
             dgvTables.AddChoiceColumn();
             dgvTables.AddColumn("Name", "Name", 0, DataGridViewContentAlignment.NotSet).ReadOnly = true;
-            dgvTables.AddImageColumn("Progress", "", null);
+            WelnetixLayout.BlankEmptyImages(dgvTables, dgvTables.AddImageColumn("Progress", "", null).Index);
             dgvTables.AddColumn("Status", "Status", 150, DataGridViewContentAlignment.NotSet).ReadOnly = true;
             dgvTables.AddColumn("Date", "Date", 130, DataGridViewContentAlignment.NotSet).ReadOnly = true;
             dgvTables.AddColumn("Rows", "Rows", 100, DataGridViewContentAlignment.MiddleRight).ReadOnly = true;
@@ -58,15 +58,6 @@ namespace Welnetix.Administrator
             dgvTables.CheckedChanged += dgvTables_CheckedChanged;
             dgvTables.HeaderCheckedChanged += (s, a) => UpdateSelection();
             dgvTables.CellClick += dgvTables_CellClick;
-            // A row without progress has no image; Mono would draw its error image there.
-            dgvTables.CellFormatting += (s, a) =>
-            {
-                if (a.ColumnIndex == dgvTables.Columns["Progress"].Index && a.Value == null)
-                {
-                    a.Value = NoImage;
-                    a.FormattingApplied = true;
-                }
-            };
         }
 
         public void InitializePanel(WelnetixTreeNodeEnvironment treeNode)
@@ -415,8 +406,6 @@ namespace Welnetix.Administrator
             UpdateSelection();
         }
 
-        private static readonly Image NoImage = Properties.Resources.blank;
-
         private TableLayoutPanel tlpData;
         private WelnetixHeaderLabel header;
         private FlowLayoutPanel flowTools;
@@ -448,10 +437,7 @@ namespace Welnetix.Administrator
             tlpData.RowStyles.Add(new RowStyle());
             tlpData.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 
-            header.Dock = DockStyle.Fill;
-            header.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold);
-            header.Padding = new Padding(3);
-            header.AutoSize = true;
+            WelnetixLayout.SetHeader(header);
             header.Text = "Tables to update (Tools menu: Update Indexes, Statistics, PowerSearch, Rollups, Delimited Files)";
             tlpData.Controls.Add(header, 0, 0);
 

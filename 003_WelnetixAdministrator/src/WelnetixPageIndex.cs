@@ -13,27 +13,22 @@ namespace Welnetix.Administrator
     /// WelnetixPageConstraint.
     /// </summary>
     [ToolboxItem(false)]
-    internal class WelnetixPageIndex : UserControl
+    internal class WelnetixPageIndex : WelnetixPopUpEditor
     {
-        private WelnetixPopUpPage _panel;
         private LanridorIndex _lanridorIndex;
         /// <summary>
         /// Set while the page is filled from the index, so the change handlers leave it alone.
         /// </summary>
         private bool _inProgress;
 
-        public event EventHandler DataChanged;
-
         public WelnetixPageIndex()
         {
-            DoubleBuffered = true;
             InitializeComponent();
         }
 
         public void InitializePage(WelnetixEnvFile envFile, LanridorIndex lanridorIndex)
         {
             _lanridorIndex = lanridorIndex;
-            _panel = new WelnetixPopUpPage();
 
             try
             {
@@ -66,47 +61,10 @@ namespace Welnetix.Administrator
             }
         }
 
-        /// <summary>
-        /// The pop-up takes the page's size once the page is shown in it, as WelnetixPageConstraint
-        /// does.
-        /// </summary>
-        public void Show(DataGridViewCell cell)
-        {
-            Size = tlpData.PreferredSize;
-            _panel.Show(cell, this);
-            AdjustSize();
-        }
-
         private void DisplayComponentRow(LanridorIndexComponent comp)
         {
             int i = dgvComponents.Rows.Add(new object[] { comp.Column.Name, comp.StartByte.ToString(), comp.Length.ToString() });
             dgvComponents.Rows[i].Tag = comp;
-        }
-
-        private void OnDataChanged()
-        {
-            if (DataChanged != null)
-            {
-                DataChanged(this, EventArgs.Empty);
-            }
-        }
-
-        /// <summary>
-        /// No menu shortcut is looked for on this page: Mono's menu items take the top window of a
-        /// key for a form, and that of a pop-up is none, so a key typed here would fail there.
-        /// </summary>
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-        {
-            return false;
-        }
-
-        private void AdjustSize()
-        {
-            Size = tlpData.PreferredSize;
-            if (_panel != null)
-            {
-                _panel.AdjustSize(Size);
-            }
         }
 
         /// <summary>
@@ -126,15 +84,6 @@ namespace Welnetix.Administrator
             }
             _lanridorIndex.Name = name;
             OnDataChanged();
-        }
-
-        private void dgvComponents_CurrentCellDirtyStateChanged(object sender, EventArgs e)
-        {
-            // A choice in the column list is committed at once.
-            if (dgvComponents.IsCurrentCellDirty && dgvComponents.CurrentCell is DataGridViewComboBoxCell)
-            {
-                dgvComponents.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            }
         }
 
         private void dgvComponents_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -197,28 +146,6 @@ namespace Welnetix.Administrator
             }
         }
 
-        private void dgvComponents_CellContentClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex < 0 || !dgvComponents.IsDeleteColumn(e.ColumnIndex)) return;
-
-            try
-            {
-                var comp = dgvComponents.Rows[e.RowIndex].Tag as LanridorIndexComponent;
-                // The index is changed first, so the grid keeps the row if that fails.
-                _lanridorIndex.DeleteComponent(comp);
-                dgvComponents.SuspendLayout();
-                dgvComponents.Rows.RemoveAt(e.RowIndex);
-                dgvComponents.AdjustHeight(0);
-                dgvComponents.ResumeLayout();
-                AdjustSize();
-                OnDataChanged();
-            }
-            catch (Exception ex)
-            {
-                WelnetixMessageBox.Error(ex);
-            }
-        }
-
         /// <summary>
         /// A new component starts on the first column of the table.
         /// </summary>
@@ -241,93 +168,43 @@ namespace Welnetix.Administrator
             }
         }
 
-        private void buttonClose_Click(object sender, EventArgs e)
-        {
-            dgvComponents.EndEdit();
-            _panel.Close();
-        }
-
-        private TableLayoutPanel tlpData;
         private TextBox tbName;
         private TextBox tbType;
         private WelnetixDataGridView dgvComponents;
         private LinkLabel linkAddColumn;
-        private Button buttonClose;
 
         private void InitializeComponent()
         {
-            tlpData = new TableLayoutPanel();
             tbName = new TextBox();
             tbType = new TextBox();
             dgvComponents = new WelnetixDataGridView();
             linkAddColumn = new LinkLabel();
-            buttonClose = new Button();
-            tlpData.SuspendLayout();
             ((ISupportInitialize)dgvComponents).BeginInit();
-            SuspendLayout();
-
-            tlpData.AutoSize = true;
-            tlpData.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            tlpData.ColumnCount = 2;
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 120F));
-            tlpData.ColumnStyles.Add(new ColumnStyle());
-            tlpData.Padding = new Padding(10);
-            tlpData.RowCount = 5;
-            for (int i = 0; i < tlpData.RowCount; i++)
-            {
-                tlpData.RowStyles.Add(new RowStyle());
-            }
 
             tbName.Width = 200;
             tbName.TextChanged += tbName_TextChanged;
             tbType.Width = 120;
             tbType.ReadOnly = true;
-            tlpData.Controls.Add(NewLabel("Index Name"), 0, 0);
-            tlpData.Controls.Add(tbName, 1, 0);
-            tlpData.Controls.Add(NewLabel("Type"), 0, 1);
-            tlpData.Controls.Add(tbType, 1, 1);
+            AddRow("Index Name", tbName);
+            AddRow("Type", tbType);
 
             dgvComponents.BackgroundColor = SystemColors.Control;
             dgvComponents.BorderStyle = BorderStyle.Fixed3D;
             dgvComponents.Size = new Size(330, 50);
             dgvComponents.RowTemplate.Height = 23;
-            dgvComponents.CurrentCellDirtyStateChanged += dgvComponents_CurrentCellDirtyStateChanged;
+            CommitChoices(dgvComponents);
             dgvComponents.CellValueChanged += dgvComponents_CellValueChanged;
-            dgvComponents.CellContentClick += dgvComponents_CellContentClick;
-            tlpData.Controls.Add(NewLabel("Index Columns"), 0, 2);
-            tlpData.Controls.Add(dgvComponents, 1, 2);
+            // The index is changed first, so the grid keeps the row if that fails.
+            DeleteRows(dgvComponents, tag => _lanridorIndex.DeleteComponent(tag as LanridorIndexComponent));
+            AddRow("Index Columns", dgvComponents);
 
             linkAddColumn.Text = "Add Column";
             linkAddColumn.AutoSize = true;
             linkAddColumn.LinkClicked += linkAddColumn_LinkClicked;
-            tlpData.Controls.Add(linkAddColumn, 1, 3);
+            AddRow((Control)null, linkAddColumn);
 
-            buttonClose.Text = "Close";
-            buttonClose.Size = new Size(75, 23);
-            buttonClose.Anchor = AnchorStyles.Right;
-            buttonClose.UseVisualStyleBackColor = true;
-            buttonClose.Click += buttonClose_Click;
-            tlpData.Controls.Add(buttonClose, 1, 4);
-
-            AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
-            Controls.Add(tlpData);
-            Name = "WelnetixPageIndex";
             ((ISupportInitialize)dgvComponents).EndInit();
-            tlpData.ResumeLayout(false);
-            tlpData.PerformLayout();
-            ResumeLayout(false);
-            PerformLayout();
-        }
-
-        private static Label NewLabel(string text)
-        {
-            var label = new Label();
-            label.Text = text;
-            label.AutoSize = true;
-            label.Dock = DockStyle.Fill;
-            label.TextAlign = ContentAlignment.MiddleLeft;
-            return label;
+            EndRows();
         }
     }
 }

@@ -14,9 +14,8 @@ namespace Welnetix.Administrator
     /// (or in this one) are offered. The same pop-up pattern as WelnetixPageConstraint.
     /// </summary>
     [ToolboxItem(false)]
-    internal class WelnetixPageIndexGroup : UserControl
+    internal class WelnetixPageIndexGroup : WelnetixPopUpEditor
     {
-        private WelnetixPopUpPage _panel;
         private LanridorIndexGroup _indexGroup;
         private DataGridViewComboBoxColumn _columnIndex;
         /// <summary>
@@ -25,18 +24,14 @@ namespace Welnetix.Administrator
         private Dictionary<string, LanridorIndex> _indexes = new Dictionary<string, LanridorIndex>();
         private bool _inProgress;
 
-        public event EventHandler DataChanged;
-
         public WelnetixPageIndexGroup()
         {
-            DoubleBuffered = true;
             InitializeComponent();
         }
 
         public void InitializePage(LanridorIndexGroup indexGroup)
         {
             _indexGroup = indexGroup;
-            _panel = new WelnetixPopUpPage();
 
             try
             {
@@ -79,17 +74,6 @@ namespace Welnetix.Administrator
             }
         }
 
-        /// <summary>
-        /// The pop-up takes the page's size once the page is shown in it, as WelnetixPageConstraint
-        /// does.
-        /// </summary>
-        public void Show(DataGridViewCell cell)
-        {
-            Size = tlpData.PreferredSize;
-            _panel.Show(cell, this);
-            AdjustSize();
-        }
-
         private string GetIndexName(LanridorIndex index)
         {
             return _indexGroup.SingleTable ? index.Name : string.Format("{0}.{1}", index.Table.Name, index.Name);
@@ -118,46 +102,12 @@ namespace Welnetix.Administrator
             linkAddIndex.Enabled = free;
         }
 
-        private void OnDataChanged()
-        {
-            if (DataChanged != null)
-            {
-                DataChanged(this, EventArgs.Empty);
-            }
-        }
-
-        /// <summary>
-        /// No menu shortcut is looked for on this page: Mono's menu items take the top window of a
-        /// key for a form, and that of a pop-up is none, so a key typed here would fail there.
-        /// </summary>
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-        {
-            return false;
-        }
-
-        private void AdjustSize()
-        {
-            Size = tlpData.PreferredSize;
-            if (_panel != null)
-            {
-                _panel.AdjustSize(Size);
-            }
-        }
-
         private void tbName_TextChanged(object sender, EventArgs e)
         {
             if (_inProgress) return;
 
             _indexGroup.Name = tbName.Text;
             OnDataChanged();
-        }
-
-        private void dgvIndexes_CurrentCellDirtyStateChanged(object sender, EventArgs e)
-        {
-            if (dgvIndexes.IsCurrentCellDirty && dgvIndexes.CurrentCell is DataGridViewComboBoxCell)
-            {
-                dgvIndexes.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            }
         }
 
         private void dgvIndexes_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -195,28 +145,6 @@ namespace Welnetix.Administrator
             }
         }
 
-        private void dgvIndexes_CellContentClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex < 0 || !dgvIndexes.IsDeleteColumn(e.ColumnIndex)) return;
-
-            try
-            {
-                var igi = dgvIndexes.Rows[e.RowIndex].Tag as LanridorIndexGroupIndex;
-                _indexGroup.DeleteIndex(igi);
-                dgvIndexes.SuspendLayout();
-                dgvIndexes.Rows.RemoveAt(e.RowIndex);
-                dgvIndexes.AdjustHeight(0);
-                dgvIndexes.ResumeLayout();
-                UpdateAddIndexUI();
-                AdjustSize();
-                OnDataChanged();
-            }
-            catch (Exception ex)
-            {
-                WelnetixMessageBox.Error(ex);
-            }
-        }
-
         /// <summary>
         /// The group takes the next index that has no group.
         /// </summary>
@@ -240,87 +168,41 @@ namespace Welnetix.Administrator
             }
         }
 
-        private void buttonClose_Click(object sender, EventArgs e)
-        {
-            dgvIndexes.EndEdit();
-            _panel.Close();
-        }
-
-        private TableLayoutPanel tlpData;
         private TextBox tbName;
         private WelnetixDataGridView dgvIndexes;
         private LinkLabel linkAddIndex;
-        private Button buttonClose;
 
         private void InitializeComponent()
         {
-            tlpData = new TableLayoutPanel();
             tbName = new TextBox();
             dgvIndexes = new WelnetixDataGridView();
             linkAddIndex = new LinkLabel();
-            buttonClose = new Button();
-            tlpData.SuspendLayout();
             ((ISupportInitialize)dgvIndexes).BeginInit();
-            SuspendLayout();
-
-            tlpData.AutoSize = true;
-            tlpData.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            tlpData.ColumnCount = 2;
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 120F));
-            tlpData.ColumnStyles.Add(new ColumnStyle());
-            tlpData.Padding = new Padding(10);
-            tlpData.RowCount = 4;
-            for (int i = 0; i < tlpData.RowCount; i++)
-            {
-                tlpData.RowStyles.Add(new RowStyle());
-            }
 
             tbName.Width = 200;
             tbName.TextChanged += tbName_TextChanged;
-            tlpData.Controls.Add(NewLabel("Group Name"), 0, 0);
-            tlpData.Controls.Add(tbName, 1, 0);
+            AddRow("Group Name", tbName);
 
             dgvIndexes.BackgroundColor = SystemColors.Control;
             dgvIndexes.BorderStyle = BorderStyle.Fixed3D;
             dgvIndexes.Size = new Size(280, 50);
             dgvIndexes.RowTemplate.Height = 23;
-            dgvIndexes.CurrentCellDirtyStateChanged += dgvIndexes_CurrentCellDirtyStateChanged;
+            CommitChoices(dgvIndexes);
             dgvIndexes.CellValueChanged += dgvIndexes_CellValueChanged;
-            dgvIndexes.CellContentClick += dgvIndexes_CellContentClick;
-            tlpData.Controls.Add(NewLabel("Indexes"), 0, 1);
-            tlpData.Controls.Add(dgvIndexes, 1, 1);
+            DeleteRows(dgvIndexes, tag =>
+            {
+                _indexGroup.DeleteIndex(tag as LanridorIndexGroupIndex);
+                UpdateAddIndexUI();
+            });
+            AddRow("Indexes", dgvIndexes);
 
             linkAddIndex.Text = "Add Index";
             linkAddIndex.AutoSize = true;
             linkAddIndex.LinkClicked += linkAddIndex_LinkClicked;
-            tlpData.Controls.Add(linkAddIndex, 1, 2);
+            AddRow((Control)null, linkAddIndex);
 
-            buttonClose.Text = "Close";
-            buttonClose.Size = new Size(75, 23);
-            buttonClose.Anchor = AnchorStyles.Right;
-            buttonClose.UseVisualStyleBackColor = true;
-            buttonClose.Click += buttonClose_Click;
-            tlpData.Controls.Add(buttonClose, 1, 3);
-
-            AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
-            Controls.Add(tlpData);
-            Name = "WelnetixPageIndexGroup";
             ((ISupportInitialize)dgvIndexes).EndInit();
-            tlpData.ResumeLayout(false);
-            tlpData.PerformLayout();
-            ResumeLayout(false);
-            PerformLayout();
-        }
-
-        private static Label NewLabel(string text)
-        {
-            var label = new Label();
-            label.Text = text;
-            label.AutoSize = true;
-            label.Dock = DockStyle.Fill;
-            label.TextAlign = ContentAlignment.MiddleLeft;
-            return label;
+            EndRows();
         }
     }
 }

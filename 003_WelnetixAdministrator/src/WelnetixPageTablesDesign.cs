@@ -18,7 +18,6 @@ namespace Welnetix.Administrator
     {
         private WelnetixTreeNodeEnvironment _envNode;
         private WelnetixEnvFile _lanridorEnvironmentFile;
-        private DataGridViewColumn _tableName;
         private DataGridViewColumn _tableDelete;
 
         private WelnetixController Controller { get; set; }
@@ -32,13 +31,7 @@ namespace Welnetix.Administrator
 
             Controller = controller;
 
-            // The cell order 0 Name, 1 Rows, 2 Columns, 3 Indexes, 4 Data File must match
-            // DisplayTableRow.
-            _tableName = dgvTables.AddColumn("Name", "Table Name", 200, DataGridViewContentAlignment.NotSet);
-            _tableName.ReadOnly = true;
-            dgvTables.AddNumericColumn("Rows", "Rows", 100, DataGridViewContentAlignment.MiddleRight, false);
-            dgvTables.AddNumericColumn("Columns", "Columns", 70, DataGridViewContentAlignment.MiddleRight, false);
-            dgvTables.AddNumericColumn("Indexes", "Indexes", 70, DataGridViewContentAlignment.MiddleRight, false);
+            AddTableColumns(dgvTables, 200, () => _envNode);
             dgvTables.AddColumn("Physical", "Data File", 0, DataGridViewContentAlignment.NotSet).ReadOnly = true;
             _tableDelete = dgvTables.AddImageColumn("Delete", "", Resources.delete);
 
@@ -59,15 +52,7 @@ namespace Welnetix.Administrator
             basadToggle.AdvancedMode = _lanridorEnvironmentFile.AdvancedMode;
             header.Text = _lanridorEnvironmentFile.FileName;
 
-            dgvTables.SuspendLayout();
-            dgvTables.Rows.Clear();
-            foreach (LanridorTable table in Database.Tables)
-            {
-                DataGridViewRow row = dgvTables.Rows[dgvTables.Rows.Add()];
-                row.Tag = table;
-                DisplayTableRow(row, table);
-            }
-            dgvTables.ResumeLayout();
+            DisplayTables(dgvTables, Database);
             labelTables.RefreshContent();
         }
 
@@ -92,13 +77,48 @@ namespace Welnetix.Administrator
             get { return _lanridorEnvironmentFile.Content.Databases[0]; }
         }
 
-        private void DisplayTableRow(DataGridViewRow row, LanridorTable table)
+        /// <summary>
+        /// The columns of the tables of a database, here and in the database panel: 0 Name,
+        /// 1 Rows, 2 Columns, 3 Indexes, then the Data File when the grid has it, as DisplayTables
+        /// fills them. A click on a table's name opens the table from the tree node.
+        /// </summary>
+        internal static void AddTableColumns(WelnetixDataGridView grid, int nameWidth, Func<WelnetixTreeNode> treeNode)
         {
-            row.Cells[0].Value = table.Name;
-            row.Cells[1].Value = table.Cardinality;
-            row.Cells[2].Value = table.Columns.Length;
-            row.Cells[3].Value = table.Indexes.Length;
-            row.Cells[4].Value = table.Nodes.Length == 0 ? null : table.Nodes[0].Physical;
+            DataGridViewColumn name = grid.AddColumn("Name", "Table Name", nameWidth, DataGridViewContentAlignment.NotSet);
+            name.ReadOnly = true;
+            grid.AddNumericColumn("Rows", "Rows", 100, DataGridViewContentAlignment.MiddleRight, false);
+            grid.AddNumericColumn("Columns", "Columns", 70, DataGridViewContentAlignment.MiddleRight, false);
+            grid.AddNumericColumn("Indexes", "Indexes", 70, DataGridViewContentAlignment.MiddleRight, false);
+            grid.CellClick += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.ColumnIndex != name.Index) return;
+
+                var table = grid.Rows[e.RowIndex].Tag as LanridorTable;
+                if (table != null)
+                {
+                    treeNode().SelectTableNode(table);
+                }
+            };
+        }
+
+        internal static void DisplayTables(WelnetixDataGridView grid, LanridorDatabase db)
+        {
+            grid.SuspendLayout();
+            grid.Rows.Clear();
+            foreach (LanridorTable table in db.Tables)
+            {
+                DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                row.Tag = table;
+                row.Cells[0].Value = table.Name;
+                row.Cells[1].Value = table.Cardinality;
+                row.Cells[2].Value = table.Columns.Length;
+                row.Cells[3].Value = table.Indexes.Length;
+                if (grid.Columns.Contains("Physical"))
+                {
+                    row.Cells["Physical"].Value = table.Nodes.Length == 0 ? null : table.Nodes[0].Physical;
+                }
+            }
+            grid.ResumeLayout();
         }
 
         /// <summary>
@@ -143,20 +163,6 @@ namespace Welnetix.Administrator
             }
         }
 
-        /// <summary>
-        /// A click on a table's name opens the table.
-        /// </summary>
-        private void dgvTables_CellClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex < 0 || e.ColumnIndex != _tableName.Index) return;
-
-            var table = dgvTables.Rows[e.RowIndex].Tag as LanridorTable;
-            if (table != null)
-            {
-                _envNode.SelectTableNode(table);
-            }
-        }
-
         private TableLayoutPanel tlpData;
         private WelnetixHeaderLabel header;
         private WelnetixToggleBasicAdvanced basadToggle;
@@ -174,36 +180,10 @@ namespace Welnetix.Administrator
             ((ISupportInitialize)dgvTables).BeginInit();
             SuspendLayout();
 
-            tlpData.ColumnCount = 2;
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 125F));
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            tlpData.Dock = DockStyle.Fill;
-            tlpData.RowCount = 3;
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-
-            header.AutoSize = true;
-            header.Dock = DockStyle.Fill;
-            header.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold);
-            header.Padding = new Padding(3);
-            header.TextAlign = ContentAlignment.MiddleLeft;
-            tlpData.Controls.Add(header, 0, 0);
-            tlpData.SetColumnSpan(header, 2);
-            basadToggle.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            basadToggle.AutoSize = true;
-            tlpData.Controls.Add(basadToggle, 1, 1);
-
-            labelTables.PromptText = "Tables";
-            labelTables.Dock = DockStyle.Fill;
-            tlpData.Controls.Add(labelTables, 0, 2);
-
-            dgvTables.BackgroundColor = SystemColors.Window;
-            dgvTables.BorderStyle = BorderStyle.Fixed3D;
-            dgvTables.Dock = DockStyle.Top;
+            WelnetixLayout.SetSections(tlpData, 3);
+            WelnetixLayout.AddDesignHeader(tlpData, header, basadToggle);
+            WelnetixLayout.AddGridSection(tlpData, 2, labelTables, "Tables", dgvTables);
             dgvTables.CellContentClick += dgvTables_CellContentClick;
-            dgvTables.CellClick += dgvTables_CellClick;
-            tlpData.Controls.Add(dgvTables, 1, 2);
 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;

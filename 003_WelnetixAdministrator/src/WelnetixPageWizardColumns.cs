@@ -146,7 +146,6 @@ namespace Welnetix.Administrator
         private Label labelHelp;
         private WelnetixGridColumns dgvColumns;
         private LinkLabel linkAddColumn;
-        private TableLayoutPanel tlpButtons;
         private Label labelStatus;
         private Button buttonBack;
         private Button buttonCancel;
@@ -159,14 +158,12 @@ namespace Welnetix.Administrator
             labelHelp = new Label();
             dgvColumns = new WelnetixGridColumns();
             linkAddColumn = new LinkLabel();
-            tlpButtons = new TableLayoutPanel();
             labelStatus = new Label();
             buttonBack = new Button();
             buttonCancel = new Button();
             buttonSuggest = new Button();
             buttonFinish = new Button();
             tlpData.SuspendLayout();
-            tlpButtons.SuspendLayout();
             ((ISupportInitialize)dgvColumns).BeginInit();
             SuspendLayout();
 
@@ -195,31 +192,11 @@ namespace Welnetix.Administrator
             linkAddColumn.LinkClicked += linkAddColumn_LinkClicked;
             tlpData.Controls.Add(linkAddColumn, 0, 2);
 
-            tlpButtons.AutoSize = true;
-            tlpButtons.ColumnCount = 5;
-            tlpButtons.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            for (int i = 0; i < 4; i++)
-            {
-                tlpButtons.ColumnStyles.Add(new ColumnStyle());
-            }
-            tlpButtons.RowCount = 1;
-            tlpButtons.RowStyles.Add(new RowStyle());
-            tlpButtons.Dock = DockStyle.Fill;
-            labelStatus.AutoSize = true;
-            labelStatus.Dock = DockStyle.Fill;
-            labelStatus.ForeColor = Color.Red;
-            labelStatus.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
-            labelStatus.TextAlign = ContentAlignment.MiddleLeft;
-            SetButton(buttonBack, "Back", 75, buttonBack_Click);
-            SetButton(buttonCancel, "Cancel", 75, buttonCancel_Click);
-            SetButton(buttonSuggest, "Suggest Indexing", 110, buttonSuggest_Click);
-            SetButton(buttonFinish, "Finish", 75, buttonFinish_Click);
-            tlpButtons.Controls.Add(labelStatus, 0, 0);
-            tlpButtons.Controls.Add(buttonBack, 1, 0);
-            tlpButtons.Controls.Add(buttonCancel, 2, 0);
-            tlpButtons.Controls.Add(buttonSuggest, 3, 0);
-            tlpButtons.Controls.Add(buttonFinish, 4, 0);
-            tlpData.Controls.Add(tlpButtons, 0, 3);
+            WelnetixLayout.SetButton(buttonBack, "Back", 75, buttonBack_Click);
+            WelnetixLayout.SetButton(buttonCancel, "Cancel", 75, buttonCancel_Click);
+            WelnetixLayout.SetButton(buttonSuggest, "Suggest Indexing", 110, buttonSuggest_Click);
+            WelnetixLayout.SetButton(buttonFinish, "Finish", 75, buttonFinish_Click);
+            tlpData.Controls.Add(WelnetixLayout.NewButtonRow(labelStatus, buttonBack, buttonCancel, buttonSuggest, buttonFinish), 0, 3);
 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -228,20 +205,10 @@ namespace Welnetix.Administrator
             Name = "WelnetixPageWizardColumns";
             Size = new Size(700, 250);
             ((ISupportInitialize)dgvColumns).EndInit();
-            tlpButtons.ResumeLayout(false);
-            tlpButtons.PerformLayout();
             tlpData.ResumeLayout(false);
             tlpData.PerformLayout();
             ResumeLayout(false);
             PerformLayout();
-        }
-
-        private static void SetButton(Button button, string text, int width, EventHandler click)
-        {
-            button.Text = text;
-            button.Size = new Size(width, 23);
-            button.UseVisualStyleBackColor = true;
-            button.Click += click;
         }
     }
 }

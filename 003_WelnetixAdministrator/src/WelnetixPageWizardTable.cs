@@ -124,15 +124,6 @@ namespace Welnetix.Administrator
             }
         }
 
-        private void textBox_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                e.Handled = true;
-                buttonNext_Click(sender, e);
-            }
-        }
-
         private TableLayoutPanel tlpData;
         private Label labelHelp;
         private TextBox tbName;
@@ -150,12 +141,10 @@ namespace Welnetix.Administrator
             tbName = new TextBox();
             tbPhysical = new TextBox();
             buttonBrowse = new Button();
-            tlpButtons = new TableLayoutPanel();
             labelStatus = new Label();
             buttonCancel = new Button();
             buttonNext = new Button();
             tlpData.SuspendLayout();
-            tlpButtons.SuspendLayout();
             SuspendLayout();
 
             tlpData.AutoSize = true;
@@ -178,44 +167,23 @@ namespace Welnetix.Administrator
             tlpData.Controls.Add(labelHelp, 0, 0);
 
             tbName.Width = 200;
-            tbName.KeyDown += textBox_KeyDown;
-            tlpData.Controls.Add(NewLabel("Table Name"), 0, 1);
+            WelnetixLayout.OnReturn(tbName, buttonNext_Click);
+            tlpData.Controls.Add(WelnetixLayout.NewLabel("Table Name"), 0, 1);
             tlpData.Controls.Add(tbName, 1, 1);
 
             tbPhysical.Width = 400;
-            tbPhysical.KeyDown += textBox_KeyDown;
+            WelnetixLayout.OnReturn(tbPhysical, buttonNext_Click);
             buttonBrowse.Text = "...";
             buttonBrowse.Size = new Size(30, 20);
             buttonBrowse.UseVisualStyleBackColor = true;
             buttonBrowse.Click += buttonBrowse_Click;
-            tlpData.Controls.Add(NewLabel("Data File"), 0, 2);
+            tlpData.Controls.Add(WelnetixLayout.NewLabel("Data File"), 0, 2);
             tlpData.Controls.Add(tbPhysical, 1, 2);
             tlpData.Controls.Add(buttonBrowse, 2, 2);
 
-            tlpButtons.AutoSize = true;
-            tlpButtons.ColumnCount = 3;
-            tlpButtons.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            tlpButtons.ColumnStyles.Add(new ColumnStyle());
-            tlpButtons.ColumnStyles.Add(new ColumnStyle());
-            tlpButtons.RowCount = 1;
-            tlpButtons.RowStyles.Add(new RowStyle());
-            tlpButtons.Dock = DockStyle.Fill;
-            labelStatus.AutoSize = true;
-            labelStatus.Dock = DockStyle.Fill;
-            labelStatus.ForeColor = Color.Red;
-            labelStatus.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
-            labelStatus.TextAlign = ContentAlignment.MiddleLeft;
-            buttonCancel.Text = "Cancel";
-            buttonCancel.Size = new Size(75, 23);
-            buttonCancel.UseVisualStyleBackColor = true;
-            buttonCancel.Click += buttonCancel_Click;
-            buttonNext.Text = "Next";
-            buttonNext.Size = new Size(75, 23);
-            buttonNext.UseVisualStyleBackColor = true;
-            buttonNext.Click += buttonNext_Click;
-            tlpButtons.Controls.Add(labelStatus, 0, 0);
-            tlpButtons.Controls.Add(buttonCancel, 1, 0);
-            tlpButtons.Controls.Add(buttonNext, 2, 0);
+            WelnetixLayout.SetButton(buttonCancel, "Cancel", 75, buttonCancel_Click);
+            WelnetixLayout.SetButton(buttonNext, "Next", 75, buttonNext_Click);
+            tlpButtons = WelnetixLayout.NewButtonRow(labelStatus, buttonCancel, buttonNext);
             tlpData.SetColumnSpan(tlpButtons, 3);
             tlpData.Controls.Add(tlpButtons, 0, 3);
 
@@ -226,22 +194,10 @@ namespace Welnetix.Administrator
             Controls.Add(tlpData);
             Name = "WelnetixPageWizardTable";
             Size = new Size(700, 120);
-            tlpButtons.ResumeLayout(false);
-            tlpButtons.PerformLayout();
             tlpData.ResumeLayout(false);
             tlpData.PerformLayout();
             ResumeLayout(false);
             PerformLayout();
-        }
-
-        private static Label NewLabel(string text)
-        {
-            var label = new Label();
-            label.Text = text;
-            label.AutoSize = true;
-            label.Dock = DockStyle.Fill;
-            label.TextAlign = ContentAlignment.MiddleLeft;
-            return label;
         }
     }
 }

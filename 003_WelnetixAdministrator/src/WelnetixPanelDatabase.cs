@@ -21,7 +21,6 @@ namespace Welnetix.Administrator
         private WelnetixEnvFile _lanridorEnvironmentFile;
         private LanridorDatabase _lanridorDatabase;
         private DataGridViewColumn _nodeEdit;
-        private DataGridViewColumn _tableName;
 
         private WelnetixController Controller { get; set; }
 
@@ -40,12 +39,7 @@ namespace Welnetix.Administrator
             dgvNodes.AddColumn("Physical", "Data Source", 0, DataGridViewContentAlignment.NotSet).ReadOnly = true;
             _nodeEdit = dgvNodes.AddImageColumn("Edit", "", Resources.edit);
 
-            // The cell order 0 Name, 1 Rows, 2 Columns, 3 Indexes must match DisplayTableGrid.
-            _tableName = dgvTables.AddColumn("Name", "Table Name", 0, DataGridViewContentAlignment.NotSet);
-            _tableName.ReadOnly = true;
-            dgvTables.AddNumericColumn("Rows", "Rows", 100, DataGridViewContentAlignment.MiddleRight, false);
-            dgvTables.AddNumericColumn("Columns", "Columns", 70, DataGridViewContentAlignment.MiddleRight, false);
-            dgvTables.AddNumericColumn("Indexes", "Indexes", 70, DataGridViewContentAlignment.MiddleRight, false);
+            WelnetixPageTablesDesign.AddTableColumns(dgvTables, 0, () => _databaseNode);
 
             labelDatabase.Content = pageDatabaseNode;
             labelNodes.Content = dgvNodes;
@@ -80,7 +74,8 @@ namespace Welnetix.Administrator
             // The other nodes of the database are listed only when it has several.
             labelNodes.Visible = dgvNodes.Visible = _lanridorDatabase.Nodes.Length > 1;
             DisplayNodeGrid();
-            DisplayTableGrid();
+            WelnetixPageTablesDesign.DisplayTables(dgvTables, _lanridorDatabase);
+            labelTables.RefreshContent();
 
             // Every update returns the panel to the Design view, index 0.
             toggleButtonGroup.SelectedIndex = 0;
@@ -174,23 +169,6 @@ namespace Welnetix.Administrator
             row.Cells[2].Value = dbNode.Physical;
         }
 
-        private void DisplayTableGrid()
-        {
-            dgvTables.SuspendLayout();
-            dgvTables.Rows.Clear();
-            foreach (LanridorTable table in _lanridorDatabase.Tables)
-            {
-                DataGridViewRow row = dgvTables.Rows[dgvTables.Rows.Add()];
-                row.Tag = table;
-                row.Cells[0].Value = table.Name;
-                row.Cells[1].Value = table.Cardinality;
-                row.Cells[2].Value = table.Columns.Length;
-                row.Cells[3].Value = table.Indexes.Length;
-            }
-            dgvTables.ResumeLayout();
-            labelTables.RefreshContent();
-        }
-
         private void dgvNodes_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex != _nodeEdit.Index) return;
@@ -211,20 +189,6 @@ namespace Welnetix.Administrator
             catch (Exception ex)
             {
                 WelnetixMessageBox.Error(ex);
-            }
-        }
-
-        /// <summary>
-        /// A click on a table's name opens the table.
-        /// </summary>
-        private void dgvTables_CellClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex < 0 || e.ColumnIndex != _tableName.Index) return;
-
-            var table = dgvTables.Rows[e.RowIndex].Tag as LanridorTable;
-            if (table != null)
-            {
-                _databaseNode.SelectTableNode(table);
             }
         }
 
@@ -334,22 +298,11 @@ namespace Welnetix.Administrator
             toolStrip.Dock = DockStyle.Fill;
             tlpContent.Controls.Add(toolStrip, 0, 1);
 
-            header.AutoSize = true;
-            header.Dock = DockStyle.Fill;
-            header.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold);
-            header.Padding = new Padding(3);
+            WelnetixLayout.SetHeader(header);
             tlpContent.Controls.Add(header, 0, 2);
 
             tlpData.AutoScroll = true;
-            tlpData.ColumnCount = 2;
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 125F));
-            tlpData.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            tlpData.Dock = DockStyle.Fill;
-            tlpData.RowCount = 4;
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle());
-            tlpData.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            WelnetixLayout.SetSections(tlpData, 4);
 
             labelDatabase.PromptText = "Database";
             labelDatabase.Dock = DockStyle.Fill;
@@ -357,23 +310,9 @@ namespace Welnetix.Administrator
             pageDatabaseNode.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             tlpData.Controls.Add(pageDatabaseNode, 1, 0);
 
-            labelNodes.PromptText = "Nodes";
-            labelNodes.Dock = DockStyle.Fill;
-            tlpData.Controls.Add(labelNodes, 0, 1);
-            dgvNodes.BackgroundColor = SystemColors.Window;
-            dgvNodes.BorderStyle = BorderStyle.Fixed3D;
-            dgvNodes.Dock = DockStyle.Top;
+            WelnetixLayout.AddGridSection(tlpData, 1, labelNodes, "Nodes", dgvNodes);
             dgvNodes.CellContentClick += dgvNodes_CellContentClick;
-            tlpData.Controls.Add(dgvNodes, 1, 1);
-
-            labelTables.PromptText = "Tables";
-            labelTables.Dock = DockStyle.Fill;
-            tlpData.Controls.Add(labelTables, 0, 2);
-            dgvTables.BackgroundColor = SystemColors.Window;
-            dgvTables.BorderStyle = BorderStyle.Fixed3D;
-            dgvTables.Dock = DockStyle.Top;
-            dgvTables.CellClick += dgvTables_CellClick;
-            tlpData.Controls.Add(dgvTables, 1, 2);
+            WelnetixLayout.AddGridSection(tlpData, 2, labelTables, "Tables", dgvTables);
             tlpContent.Controls.Add(tlpData, 0, 3);
 
             AutoScaleDimensions = new SizeF(6F, 13F);

@@ -226,15 +226,6 @@ namespace Welnetix.Administrator
             }
         }
 
-        private void tbFileName_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                e.Handled = true;
-                buttonNext_Click(sender, e);
-            }
-        }
-
         private void tlpBorder_CellPaint(object sender, TableLayoutCellPaintEventArgs e)
         {
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -286,7 +277,6 @@ namespace Welnetix.Administrator
             buttonBrowse = new Button();
             pageDatabaseNode = new WelnetixPageDatabaseNode();
             labelSeparator = new Label();
-            tlpButtons = new TableLayoutPanel();
             labelStatus = new Label();
             buttonCancel = new Button();
             buttonBack = new Button();
@@ -297,7 +287,6 @@ namespace Welnetix.Administrator
             panelHeader.SuspendLayout();
             tlpData.SuspendLayout();
             tlpFile.SuspendLayout();
-            tlpButtons.SuspendLayout();
             SuspendLayout();
 
             // panelScroll > tlpMain > tlpBorder (banner, data), as in the Open Data File wizard.
@@ -372,14 +361,14 @@ namespace Welnetix.Administrator
             cbHost.Width = 200;
             cbHost.SelectedIndexChanged += cbHost_SelectedIndexChanged;
             tbFileName.Width = 450;
-            tbFileName.KeyDown += tbFileName_KeyDown;
+            WelnetixLayout.OnReturn(tbFileName, buttonNext_Click);
             buttonBrowse.Text = "...";
             buttonBrowse.Size = new Size(30, 20);
             buttonBrowse.UseVisualStyleBackColor = true;
             buttonBrowse.Click += buttonBrowse_Click;
-            tlpFile.Controls.Add(NewLabel("Host"), 0, 0);
+            tlpFile.Controls.Add(WelnetixLayout.NewLabel("Host"), 0, 0);
             tlpFile.Controls.Add(cbHost, 1, 0);
-            tlpFile.Controls.Add(NewLabel("File Name"), 0, 1);
+            tlpFile.Controls.Add(WelnetixLayout.NewLabel("File Name"), 0, 1);
             tlpFile.Controls.Add(tbFileName, 1, 1);
             tlpFile.Controls.Add(buttonBrowse, 2, 1);
             tlpData.Controls.Add(tlpFile, 0, 1);
@@ -395,29 +384,12 @@ namespace Welnetix.Administrator
             labelSeparator.Size = new Size(848, 2);
             tlpData.Controls.Add(labelSeparator, 0, 3);
 
-            tlpButtons.AutoSize = true;
-            tlpButtons.ColumnCount = 4;
-            tlpButtons.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            tlpButtons.ColumnStyles.Add(new ColumnStyle());
-            tlpButtons.ColumnStyles.Add(new ColumnStyle());
-            tlpButtons.ColumnStyles.Add(new ColumnStyle());
-            tlpButtons.Dock = DockStyle.Fill;
+            WelnetixLayout.SetButton(buttonCancel, "Cancel", 75, buttonCancel_Click);
+            WelnetixLayout.SetButton(buttonBack, "Back", 75, buttonBack_Click);
+            WelnetixLayout.SetButton(buttonNext, "Next", 75, buttonNext_Click);
+            tlpButtons = WelnetixLayout.NewButtonRow(labelStatus, buttonCancel, buttonBack, buttonNext);
             tlpButtons.Margin = new Padding(3, 3, 6, 6);
-            tlpButtons.RowCount = 1;
-            tlpButtons.RowStyles.Add(new RowStyle());
-            labelStatus.AutoSize = true;
-            labelStatus.Dock = DockStyle.Fill;
-            labelStatus.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
-            labelStatus.ForeColor = Color.Red;
             labelStatus.Margin = new Padding(6, 0, 3, 0);
-            labelStatus.TextAlign = ContentAlignment.MiddleLeft;
-            SetButton(buttonCancel, "Cancel", buttonCancel_Click);
-            SetButton(buttonBack, "Back", buttonBack_Click);
-            SetButton(buttonNext, "Next", buttonNext_Click);
-            tlpButtons.Controls.Add(labelStatus, 0, 0);
-            tlpButtons.Controls.Add(buttonCancel, 1, 0);
-            tlpButtons.Controls.Add(buttonBack, 2, 0);
-            tlpButtons.Controls.Add(buttonNext, 3, 0);
             tlpData.Controls.Add(tlpButtons, 0, 4);
 
             AutoScaleDimensions = new SizeF(6F, 13F);
@@ -425,8 +397,6 @@ namespace Welnetix.Administrator
             Controls.Add(panelScroll);
             Name = "WelnetixPanelWizard";
             Size = new Size(890, 500);
-            tlpButtons.ResumeLayout(false);
-            tlpButtons.PerformLayout();
             tlpFile.ResumeLayout(false);
             tlpFile.PerformLayout();
             tlpData.ResumeLayout(false);
@@ -439,24 +409,6 @@ namespace Welnetix.Administrator
             panelScroll.ResumeLayout(false);
             ResumeLayout(false);
             PerformLayout();
-        }
-
-        private static Label NewLabel(string text)
-        {
-            var label = new Label();
-            label.Text = text;
-            label.AutoSize = true;
-            label.Dock = DockStyle.Fill;
-            label.TextAlign = ContentAlignment.MiddleLeft;
-            return label;
-        }
-
-        private static void SetButton(Button button, string text, EventHandler click)
-        {
-            button.Text = text;
-            button.Size = new Size(75, 23);
-            button.UseVisualStyleBackColor = true;
-            button.Click += click;
         }
     }
 }

@@ -233,6 +233,32 @@ namespace Welnetix.Tests
             Assert.Equal(4, Field<WelnetixDataGridView>(page, "dgvDatabases").Rows.Count);
         }
 
+        [Fact]
+        public void KeyTypedInAPopUpEditorLooksForNoMenuShortcut()
+        {
+            var env = new LanridorEnvironment();
+            env.Initialize();
+            var grid = new DataGridView();
+            grid.Columns.Add("Node", "Node");
+            grid.Rows.Add("node");
+            using (var form = Show(grid))
+            {
+                // A shortcut of the main menu, as Save has.
+                var menu = new MenuStrip();
+                menu.Items.Add(new ToolStripMenuItem("Save") { ShortcutKeys = Keys.Control | Keys.S });
+                form.Controls.Add(menu);
+                var page = new WelnetixPageTableNode();
+                page.InitializePage(env.Databases[0].AddTable().Nodes[0]);
+                page.Show(grid.Rows[0].Cells[0]);
+
+                // Mono takes the top window of the key's control, the pop-up's drop-down window,
+                // for a form.
+                var physical = Field<TextBox>(page, "tbPhysical");
+                var key = Message.Create(physical.Handle, 0x100, (IntPtr)Keys.A, IntPtr.Zero);
+                Assert.False(physical.PreProcessMessage(ref key));
+            }
+        }
+
         /// <summary>
         /// A simple environment file of the stand-in whose tables read a data file of three rows,
         /// opened as the administrator opens it.
