@@ -23,10 +23,8 @@ namespace Welnetix.Administrator
         /// </summary>
         public Control Content
         {
-            get { return _host == null ? null : _host.Control; }
             set
             {
-                Items.Clear();
                 Size = value.Size;
                 _host = new ToolStripControlHost(value) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = Size };
                 Items.Add(_host);

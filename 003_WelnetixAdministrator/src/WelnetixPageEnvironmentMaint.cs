@@ -32,8 +32,6 @@ namespace Welnetix.Administrator
         private bool _started;
         private bool _inProgress;
 
-        private WelnetixController Controller { get; set; }
-
         public event EventHandler UpdateStarted;
         public event EventHandler UpdateCompleted;
 
@@ -43,8 +41,6 @@ namespace Welnetix.Administrator
             InitializeComponent();
 
             if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
-
-            Controller = controller;
 
             // WelnetixTaskUpdate finds its cells by these column names; the check box is cell 0.
             dgvTables.AddChoiceColumn();

@@ -41,7 +41,7 @@ namespace Welnetix.Administrator
         public void EditTable(LanridorTable table, bool newTable)
         {
             _lanridorTable = table;
-            tbName.Text = newTable || table.Name == LanridorTable.NEW_TABLE ? string.Empty : table.Name;
+            tbName.Text = newTable ? string.Empty : table.Name;
             tbPhysical.Text = table.Nodes.Length == 0 ? string.Empty : table.Nodes[0].Physical;
             labelStatus.Text = null;
         }

@@ -143,10 +143,6 @@ namespace Welnetix
                         m_length = length;
                         LengthRequired = IsLengthRequired(type);
                         FormatSyntax();
-                        if (Column != null)
-                        {
-                            Column.Table.UpdateColumnOffsets();
-                        }
                         return;
                     }
                 }
