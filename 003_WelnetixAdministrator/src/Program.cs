@@ -27,9 +27,6 @@ namespace Welnetix.Administrator
             }
 
             Application.Run(new WelnetixFormMain(settings, localHost, app));
-            // The engine's tray window keeps a message loop on a background thread, which under
-            // Mono can outlive the main window and keep the process from ending.
-            Environment.Exit(0);
         }
     }
 }

@@ -49,9 +49,19 @@ namespace Welnetix.Administrator
                 // The UI thread is started after the process so that _id is set before any Stop
                 // call from the tray menu; output lines that arrive before Initialize creates the
                 // form are buffered in _lines.
-                Thread uiThread = new Thread(() => { Initialize(); Application.Run(this); })
-                    { IsBackground = true };
-                uiThread.Start();
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    // Under Mono a second message loop would read the main loop's X events: the
+                    // tray is made hidden on the calling UI thread, whose loop pumps it.
+                    Initialize();
+                    CreateHandle();
+                }
+                else
+                {
+                    Thread uiThread = new Thread(() => { Initialize(); Application.Run(this); })
+                        { IsBackground = true };
+                    uiThread.Start();
+                }
                 // Reading begins only after the UI thread is started; lines that come in before
                 // the form exists go into _lines, and Initialize replays them under the same lock.
                 p.BeginOutputReadLine();
