@@ -124,12 +124,18 @@ namespace Welnetix.Administrator
             grid.Rows.Clear();
             if (table != null)
             {
-                // The row is added empty and then given its values, so the grid takes the node
-                // type and formats the cells the same way whether the values come with the new
-                // row or after it (Mono adds the row first).
+                // The row holds its values before the grid takes it, so the grid formats each
+                // date once as the row is added (given by ReplaceValues, a formatted date would
+                // be formatted again from its own text); ReplaceValues then gives the tree column
+                // the node type alone.
                 foreach (DataRow row in table.Rows)
                 {
-                    grid.ReplaceValues(grid.AddRow(new object[row.ItemArray.Length]), row.ItemArray);
+                    object[] values = row.ItemArray;
+                    object nodeType = values[0];
+                    values[0] = null;
+                    DataGridViewRow gridRow = new DataGridViewRow();
+                    gridRow.CreateCells(grid, values);
+                    grid.ReplaceValues(grid.Rows.Add(gridRow), new object[] { nodeType });
                 }
                 grid.ExpandAllRows(true);
             }

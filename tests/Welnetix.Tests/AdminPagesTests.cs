@@ -91,10 +91,13 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void ActivityOfHostAndEnvironmentShowsTheEnvironmentsConnection()
+        public void ActivityOfHostAndEnvironmentShowsEveryConnectionAndStatementFilledIn()
         {
             LanridorTable table;
             var envFile = Open(out table, "CUSTOMERS");
+            var client = _engine.Connect(envFile.FileName);
+            client.ExecuteQuery("select * from CUSTOMERS").Read();
+            envFile.Odbc.ExecuteQuery("select count(*) from CUSTOMERS").Read();
             foreach (var init in new Action<WelnetixActivityView>[]
             {
                 view => view.InitializePanel(new WelnetixTreeNodeHost(new WelnetixController(new WelnetixTreeView()), _host)),
@@ -106,11 +109,22 @@ namespace Welnetix.Tests
                 {
                     init(view);
                     var grid = Field<WelnetixActivityDataGrid>(view, "dgvConnections");
+                    var statements = Field<WelnetixActivityDataGrid>(view, "dgvStatements");
                     view.ActivateAsync();
-                    Pump(() => grid.Rows.Count > 0);
-                    Assert.Equal(envFile.FileName, grid.Rows.Cast<DataGridViewRow>().Single().Cells["EnvFile"].Value);
+                    Pump(() => statements.Rows.Count > 1);
+                    // Every cell of the engine's answer is shown, its dates as the grid formats them.
+                    foreach (var row in grid.Rows.Cast<DataGridViewRow>().Concat(statements.Rows.Cast<DataGridViewRow>()))
+                    {
+                        Assert.Equal(envFile.FileName, row.Cells["EnvFile"].Value);
+                        Assert.Matches(@"^\d\d/\d\d/\d{4} \d+:\d\d[ap]m$", (string)row.Cells["Last"].Value);
+                        Assert.NotNull(row.Cells["ID"].Value);
+                        Assert.NotNull(row.Cells["State"].Value);
+                    }
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.Equal(2, statements.Rows.Count);
                 }
             }
+            client.Disconnect();
         }
 
         [Fact]
