@@ -192,6 +192,8 @@ namespace Welnetix.Stub
         /// <summary>
         /// The task status queries of WelnetixTaskUpdate: one row per table of the tasks that match.
         /// No connection has a client connection here, so only the task id can match.
+        /// $PAST_CONNECTIONS holds the open connections too: a past task's details come back
+        /// whether or not its connection has closed.
         /// </summary>
         static Result Status(Server server, Match m)
         {
@@ -203,7 +205,7 @@ namespace Welnetix.Stub
             lock (server.Sync)
                 foreach (var t in pastTasks ? server.PastTasks : server.Tasks)
                 {
-                    var c = (pastConnections ? server.PastConnections : server.Connections).FirstOrDefault(x => x.Id == t.ConnectionId);
+                    var c = (pastConnections ? server.PastConnections.Concat(server.Connections) : server.Connections).FirstOrDefault(x => x.Id == t.ConnectionId);
                     if (c == null || t.Id != taskId || (type != null && !String.Equals(t.Type, type, StringComparison.OrdinalIgnoreCase)))
                         continue;
                     foreach (var d in t.Details)

@@ -87,6 +87,11 @@ namespace Welnetix.Tests
                 Assert.Equal(new object[] { "Updated", "3" }, new[] { row.Cells["Status"].Value, row.Cells["Rows"].Value });
                 Assert.Equal("UPDATE INDEXES for table CUSTOMERS", envFile.UpdateTask.UpdateInfo.command);
                 Assert.Equal(WelnetixEnvFile.STATUS.READY, envFile.Status);
+
+                // The run chosen in the History list is read back from the past tasks, its
+                // connection still open.
+                Field<WelnetixComboBox>(page, "cbHistory").SelectedIndex = 0;
+                Assert.Equal(new object[] { "Updated", "3" }, new[] { row.Cells["Status"].Value, row.Cells["Rows"].Value });
             }
         }
 
