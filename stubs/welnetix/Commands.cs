@@ -47,8 +47,8 @@ namespace Welnetix.Stub
             }
             if (Is(raw, @"^select\s+\$retrieve_file\('((?:[^']|'')*)',\s*'(blob|clob)\((\d+)\)'\)\s+from\s+\$welnetix$", out m))
                 return Retrieve(Files.Existing(c.Folder, m.Groups[1].Value.Replace("''", "'")), m.Groups[2].Value.ToLowerInvariant(), Int32.Parse(m.Groups[3].Value));
-            if (Is(text, @"^\$helper with recommend\b", out m))
-                return new Result("$XML", "S").Add(Files.XmlContent(server, c));
+            if (Is(text, @"^\$helper with recommend\b.*?(?:recommend_tablelist='((?:[^']|'')*)')?$", out m))
+                return new Result("$XML", "S").Add(Files.Recommend(server, c, m.Groups[1].Value.Replace("''", "'")));
             if (Is(text, @"^\$helper with test_databases\b", out m))
                 return Files.Test(c, raw);
             if (Is(raw, @"^\$\s*(create\b.*)$", out m))

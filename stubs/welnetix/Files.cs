@@ -180,10 +180,22 @@ namespace Welnetix.Stub
         }
 
         /// <summary>
-        /// The one table of a data file without a stored definition: named after the file, its
-        /// columns named by the first line when that holds no number (a header; else COL1, COL2,
-        /// …), each character as wide as its widest value in the first 1000 lines; the delimiter
-        /// and header go in the node options as the administrator writes them.
+        /// The recommend helper ("$helper with recommend,…,recommend_tablelist='DB.TABLE'"): the
+        /// connected file's environment, where a listed table that has no columns takes those of
+        /// its data file. Not an optimiser: other tables come back as they are.
+        /// </summary>
+        public static string Recommend(Server server, Connection c, string tableList)
+        {
+            var env = new LanridorEnvironment();
+            env.Initialize(XmlContent(server, c));
+            foreach (var db in env.Databases)
+                foreach (var table in db.Tables.Where(t => t.Columns.Length == 0 && tableList.Split(',').Any(name => Commands.Same(name, db.Name + "." + t.Name))))
+                    Infer(table, TablePath(c, table));
+            return ToXml(env);
+        }
+
+        /// <summary>
+        /// The one table of a data file without a stored definition, named after the file.
         /// </summary>
         static LanridorEnvironment Infer(string dataFile)
         {
@@ -193,12 +205,23 @@ namespace Welnetix.Stub
             table.Name = Path.GetFileNameWithoutExtension(dataFile);
             foreach (var node in table.Nodes)
                 node.Physical = dataFile;
+            Infer(table, dataFile);
+            return env;
+        }
 
+        /// <summary>
+        /// A table's columns from its data file: named by the first line when that holds no
+        /// number (a header; else COL1, COL2, …), each character as wide as its widest value in
+        /// the first 1000 lines; the delimiter and header go in the node options as the
+        /// administrator writes them.
+        /// </summary>
+        static void Infer(LanridorTable table, string dataFile)
+        {
             string[] names = null;
             var widths = new List<int>();
             var lines = File.ReadLines(dataFile).Where(l => l.Length > 0).Take(1000).ToList();
             if (lines.Count == 0)
-                return env;
+                return;
             var delimiter = DataFile.Delimiter(lines[0]);
             var first = DataFile.Split(lines[0], delimiter);
             double number;
@@ -225,7 +248,6 @@ namespace Welnetix.Stub
                 column.Name = names[i];
                 column.Datatype.SetDatatype(new LanridorColumnDatatype(String.Format("character({0})", i < widths.Count ? widths[i] : 1)));
             }
-            return env;
         }
 
         /// <summary>

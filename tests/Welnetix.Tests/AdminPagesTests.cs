@@ -96,6 +96,24 @@ namespace Welnetix.Tests
         }
 
         [Fact]
+        public void SuggestIndexingGivesANewTableTheColumnsOfItsDataFile()
+        {
+            LanridorTable customers;
+            var envFile = Open(out customers, "CUSTOMERS");
+            // As the new-table wizard's first step leaves it.
+            var table = envFile.Content.Databases[0].AddTable();
+            table.Name = "FRUIT";
+            table.Nodes[0].Physical = _engine.Write("fruit.csv", "NAME,PRICE\nApple,1.5\nPear,0.75\n");
+            var controller = new WelnetixController(new WelnetixTreeView());
+            var panel = new WelnetixPanelTable(controller);
+            panel.InitializePanel(new WelnetixTreeNodeTable(controller, envFile, table));
+
+            typeof(WelnetixPanelTable).GetMethod("RecommendIndexes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, null);
+            Assert.Equal(new[] { "NAME character(5)", "PRICE character(4)" },
+                envFile.Content.Databases[0].Tables[1].Columns.Select(c => c.Name + " " + c.Datatype));
+        }
+
+        [Fact]
         public void ActivityOfHostAndEnvironmentShowsEveryConnectionAndStatementFilledIn()
         {
             LanridorTable table;
