@@ -1,9 +1,10 @@
 // Stands in for the Welnetix search engine server: it reads back the create statements that the
 // library writes (LanridorEnvironment.CreateDDL, LanridorTable.CreateDDL) into a
-// LanridorEnvironment. Read: create database (its node clauses) and create table (the table's
-// node clauses; each column with its datatype, its own index type and options, usage, format,
-// default, physical and as; the table's as); other statements and the constraint, index and
-// index group items of a table are passed over.
+// LanridorEnvironment. Read: create node, create database (its node clauses) and create table
+// (the table's node clauses; each column with its datatype, its own index type and options,
+// usage, format, default, physical and as; constraints with their references, indexes of one or
+// more columns with their case, options and prejoin; the table's as); index groups are passed
+// over.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,6 +68,8 @@ namespace Welnetix.Stub
             env.Initialize();
             file = null;
             var named = new HashSet<LanridorDatabase>();
+            // References to tables, resolved once every table is read.
+            var references = new List<Action>();
             foreach (var statement in Split(Tokenize(ddl), ";"))
             {
                 var n = statement.Count;
@@ -75,14 +78,23 @@ namespace Welnetix.Stub
                     file = file ?? statement[n - 1].Text;
                     statement.RemoveRange(n - 2, 2);
                 }
-                if (statement.Count > 2 && statement[0].Is("create") && statement[1].Is("database"))
+                if (statement.Count > 3 && statement[0].Is("create") && statement[1].Is("node"))
                 {
-                    var db = Database(env, named, statement[2].Text);
-                    Clauses(statement, 3, db.Nodes.Length > 0 ? db.Nodes[0] : null, null);
+                    var node = env.AddNode();
+                    node.Name = statement[2].Text;
+                    LanridorEnvironmentNodeType type;
+                    if (Parse(statement[3], out type))
+                        node.Type = type;
+                    if (statement.Count > 5 && statement[4].Is("connectionstring"))
+                        node.ConnectionString = statement[5].Text;
                 }
+                else if (statement.Count > 2 && statement[0].Is("create") && statement[1].Is("database"))
+                    Clauses(statement, 3, Database(env, named, statement[2].Text).Nodes, new LanridorTableNode[0]);
                 else if (statement.Count > 2 && statement[0].Is("create") && statement[1].Is("table"))
-                    Table(env, named, statement);
+                    Table(env, named, statement, references);
             }
+            foreach (var reference in references)
+                reference();
             return env;
         }
 
@@ -98,7 +110,7 @@ namespace Welnetix.Stub
             return db;
         }
 
-        static void Table(LanridorEnvironment env, HashSet<LanridorDatabase> named, List<Token> statement)
+        static void Table(LanridorEnvironment env, HashSet<LanridorDatabase> named, List<Token> statement, List<Action> references)
         {
             var p = 2;
             var db = env.Databases[0];
@@ -111,14 +123,22 @@ namespace Welnetix.Stub
             }
             var table = db.AddTable();
             table.Name = name;
-            p = Clauses(statement, p, null, table.Nodes);
+            // No data_caching clause is the default caching.
+            foreach (var node in table.Nodes)
+                node.DataCaching = LanridorTableCachingType.DEFAULT;
+            p = Clauses(statement, p, new LanridorDatabaseNode[0], table.Nodes);
 
             if (p < statement.Count && statement[p].Text == "(")
             {
                 var end = Close(statement, p);
-                foreach (var item in Split(statement.GetRange(p + 1, end - p - 1), ","))
-                    if (item.Count > 1 && item[0].Quoted)
+                LanridorIndexType type;
+                foreach (var item in Split(statement.GetRange(p + 1, end - p - 1), ",").Where(item => item.Count > 1))
+                    if (item[0].Quoted)
                         Column(table, item);
+                    else if (item[0].Is("constraint"))
+                        Constraint(table, item, references);
+                    else if (Parse(item[0], out type) && item[1].Quoted)
+                        Index(table, item, type, references);
                 p = end + 1;
             }
             if (p + 1 < statement.Count && statement[p].Is("as"))
@@ -168,33 +188,108 @@ namespace Welnetix.Stub
         }
 
         /// <summary>
-        /// Reads the node clauses (LanridorDatabaseNode.CreateDDL, LanridorTableNode.CreateDDL) from
-        /// p up to "(", "as" or the end into the database node or the table nodes; returns where it
-        /// stopped.
+        /// "constraint NAME TYPE ("COLUMN", …) [references "TABLE" [prejoin]]": only the table is
+        /// named, so the reference is its first constraint that is not a foreign key, as
+        /// LanridorConstraint.SetReferenceConstraint(null) picks one.
         /// </summary>
-        static int Clauses(List<Token> statement, int p, LanridorDatabaseNode dbNode, LanridorTableNode[] tableNodes)
+        static void Constraint(LanridorTable table, List<Token> item, List<Action> references)
         {
+            var constraint = table.AddConstraint();
+            constraint.Name = item[1].Text;
+            LanridorConstraintType type;
+            if (Parse(item[2], out type))
+                constraint.Type = type;
+            var end = Close(item, 3);
+            constraint.Columns = new LanridorConstraintColumn[0];
+            foreach (var part in Split(item.GetRange(4, end - 4), ","))
+                constraint.AddColumn().Column = table.FindColumn(part[0].Text);
+            if (end + 2 < item.Count && item[end + 1].Is("references"))
+            {
+                var parent = item[end + 2].Text;
+                var prejoin = end + 3 < item.Count && item[end + 3].Is("prejoin");
+                references.Add(() =>
+                {
+                    constraint.SetReferenceConstraint(table.Database.FindTable(parent).Constraints.First(c => c.Type != LanridorConstraintType.Foreign));
+                    if (prejoin)
+                        table.AddPrejoinedTable(parent);
+                });
+            }
+        }
+
+        /// <summary>
+        /// "TYPE "NAME" ("COLUMN", substring("COLUMN" from N for N), …) [case] [options] [prejoin
+        /// "TABLE"]"; a column's simple index, already made by its column, is the same index.
+        /// </summary>
+        static void Index(LanridorTable table, List<Token> item, LanridorIndexType type, List<Action> references)
+        {
+            var index = table.FindIndex(item[1].Text) ?? table.AddIndex(type);
+            index.Name = item[1].Text;
+            index.ChangeIndexType(type);
+            var end = Close(item, 2);
+            index.Components = new LanridorIndexComponent[0];
+            foreach (var part in Split(item.GetRange(3, end - 3), ","))
+            {
+                var component = index.AddComponent();
+                var substring = part[0].Is("substring");
+                component.Column = table.FindColumn(part[substring ? 2 : 0].Text);
+                if (substring)
+                {
+                    component.StartByte = Int32.Parse(part[4].Text);
+                    component.Length = Int32.Parse(part[6].Text);
+                }
+            }
+            var options = new List<LanridorIndexOptionType>();
+            LanridorIndexOptionType option;
+            for (var p = end + 1; p < item.Count; p++)
+                if (item[p].Is("case_insensitive"))
+                    index.CaseInsensitive = LanridorIndexCaseType.CaseInsensitive;
+                else if (item[p].Is("case_sensitive"))
+                    index.CaseInsensitive = LanridorIndexCaseType.CaseSensitive;
+                else if (item[p].Is("prejoin") && p + 1 < item.Count && item[p + 1].Quoted)
+                {
+                    var owner = item[++p].Text;
+                    references.Add(() => index.OwnerTable = table.Database.FindTable(owner));
+                }
+                else if (Parse(item[p], out option))
+                    options.Add(option);
+            index.Options = options.ToArray();
+        }
+
+        /// <summary>
+        /// Reads the node clauses (LanridorDatabaseNode.CreateDDL, LanridorTableNode.CreateDDL) from
+        /// p up to "(", "as" or the end into the database nodes or the table nodes: into every one
+        /// until a "node" clause names one; returns where it stopped.
+        /// </summary>
+        static int Clauses(List<Token> statement, int p, LanridorDatabaseNode[] dbNodes, LanridorTableNode[] tableNodes)
+        {
+            var dbTargets = dbNodes;
+            var tableTargets = tableNodes;
             for (; p < statement.Count && statement[p].Text != "(" && !statement[p].Is("as"); p++)
             {
                 var key = statement[p].Quoted ? String.Empty : statement[p].Text.ToLowerInvariant();
                 var value = p + 1 < statement.Count ? statement[p + 1] : new Token { Text = String.Empty };
                 if (key == "partition" || key == "unindexed")
                 {
-                    foreach (var node in tableNodes ?? new LanridorTableNode[0])
+                    foreach (var node in tableTargets)
                         if (key == "partition")
                             node.Partition = true;
                         else
                             node.Unindexed = true;
                     continue;
                 }
-                if (key == "node" || key.Length == 0)
+                if (key.Length == 0)
                     continue;
                 p++;
+                if (key == "node")
+                {
+                    dbTargets = dbNodes.Where(n => n.Node != null && n.Node.Name == value.Text).ToArray();
+                    tableTargets = tableNodes.Where(n => n.Node != null && n.Node.Name == value.Text).ToArray();
+                }
                 LanridorDatabaseType dbType;
                 LanridorDatabaseSubType subType;
                 LanridorIndexMaintenanceType maintenance;
                 LanridorTableCachingType caching;
-                if (dbNode != null)
+                foreach (var dbNode in dbTargets)
                 {
                     if (key == "type" && Parse(value, out dbType))
                         dbNode.DatabaseType = dbType;
@@ -215,7 +310,7 @@ namespace Welnetix.Stub
                     else if (key == "index_maintenance" && Parse(value, out maintenance))
                         dbNode.IndexMaintenance = maintenance;
                 }
-                foreach (var node in tableNodes ?? new LanridorTableNode[0])
+                foreach (var node in tableTargets)
                 {
                     if (key == "options")
                         node.Options = value.Text;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Welnetix.Administrator;
+using Welnetix.Metadata;
 using Xunit;
 
 namespace Welnetix.Tests
@@ -88,6 +89,73 @@ namespace Welnetix.Tests
                 host.PerformDisconnect();
                 odbc.Disconnect();
             }
+        }
+
+        [Fact]
+        public void SaveOnAnotherHostWritesTheEnvironmentOfItsCreateStatements()
+        {
+            // Two nodes, two databases, a primary and a foreign key, a one- and a two-column
+            // index, a table whose nodes differ and one without data caching.
+            var env = new LanridorEnvironment();
+            env.Initialize();
+            env.AddNode().Name = "N1";
+            var n2 = env.AddNode();
+            n2.Name = "N2";
+            n2.ConnectionString = "host=b";
+            var sales = env.Databases[0];
+            sales.Name = "SALES";
+            sales.Nodes[1].Physical = "data";
+            var customers = Table(sales, "CUSTOMERS", "ID", "NAME");
+            var orders = Table(sales, "ORDERS", "ID", "CUST_ID");
+            Table(env.AddDatabase(), "STAFF", "NAME").Database.Name = "HR";
+            var pk = customers.AddConstraint();
+            pk.Name = "PK";
+            var fk = orders.AddConstraint();
+            fk.Name = "FK";
+            fk.Type = LanridorConstraintType.Foreign;
+            fk.Columns[0].Column = orders.Columns[1];
+            fk.SetReferenceConstraint(pk);
+            customers.Columns[1].ChangeIndexType(LanridorIndexType.Welnetix);
+            customers.Columns[1].Index.Options = new[] { LanridorIndexOptionType.Bitmap };
+            var index = orders.AddIndex(LanridorIndexType.QuickText);
+            index.Name = "BY_CUST";
+            index.AddComponent().Column = orders.Columns[1];
+            index.CaseInsensitive = LanridorIndexCaseType.CaseInsensitive;
+            orders.Nodes[1].Options = "DELIMITER='|'";
+            foreach (var node in customers.Nodes)
+                node.DataCaching = LanridorTableCachingType.DEFAULT;
+
+            using (var engine = StandIn.Start())
+            {
+                // Not this machine's name, so the administrator sends the create statements.
+                var host = new WelnetixHost("localhost");
+                host.Odbc.Port = engine.Port;
+                host.PerformConnect();
+                var target = Path.Combine(engine.DataDir, "remote.xml");
+                var envFile = new WelnetixEnvFile(host, target, null, true);
+                envFile.CopyContent(env);
+                envFile.SaveContent(false, true);
+
+                var saved = new LanridorEnvironment();
+                saved.Initialize(File.ReadAllText(target));
+                Assert.Equal(env.CreateDDL(target), saved.CreateDDL(target));
+                host.PerformDisconnect();
+            }
+        }
+
+        static LanridorTable Table(LanridorDatabase db, string name, params string[] columns)
+        {
+            var table = db.AddTable();
+            table.Name = name;
+            foreach (var node in table.Nodes)
+                node.Physical = name.ToLower() + ".csv";
+            foreach (var columnName in columns)
+            {
+                var column = table.AddColumn();
+                column.Name = columnName;
+                column.Datatype.SetDatatype(new LanridorColumnDatatype("character(10)"));
+            }
+            return table;
         }
     }
 }

@@ -174,29 +174,6 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void RemoteSaveWritesTheEnvironmentOfTheCreateStatements()
-        {
-            using (var engine = StandIn.Start())
-            {
-                var env = Environment("A", "B");
-                env.Databases[0].Tables[1].Columns[0].ChangeIndexType(LanridorIndexType.Welnetix);
-                var target = Path.Combine(engine.DataDir, "remote.xml");
-                var host = engine.Connect(HOST);
-
-                // As WelnetixEnvFile.GenerateCreateStmt and WelnetixHost.CreateEnvironment send it.
-                host.ExecuteQuery("$" + String.Concat(env.CreateDDL(target).Select(s => s.Replace("\n", ""))));
-                var saved = Load(File.ReadAllText(target)).Databases[0];
-
-                Assert.Equal(env.Databases[0].Name, saved.Name);
-                Assert.Equal(new[] { "A", "B" }, saved.Tables.Select(t => t.Name));
-                Assert.Equal("B.csv", saved.Tables[1].Nodes[0].Physical);
-                Assert.Equal("character(10)", saved.Tables[1].Columns[0].Datatype.ToString());
-                Assert.Equal(LanridorIndexType.Welnetix, saved.Tables[1].Columns[0].Index.Type);
-                host.Disconnect();
-            }
-        }
-
-        [Fact]
         public void ReconnectWithDeleteLanridorStoresTheDefinitionOfADataFile()
         {
             using (var engine = StandIn.Start())
