@@ -161,8 +161,9 @@ namespace Welnetix.Administrator
         }
 
         /// <summary>
-        /// Reads the head of the file through the engine on a worker thread. With connect the
-        /// data-file connection is made first, which fails for a file the engine does not have;
+        /// Reads the head of the file through the engine on a worker thread. With connect the host
+        /// (without which nothing is read) and the data-file connection are made first, which
+        /// fails for a file the engine does not have;
         /// with defineColumns the delimiter, header and columns are worked out from the sample and
         /// become the table's. Otherwise the sample is split as the table's options say and the
         /// columns stay as they are.
@@ -184,6 +185,8 @@ namespace Welnetix.Administrator
                 {
                     Exception error = this.Execute(() =>
                         {
+                            if (connect && !envFile.Host.IsConnected)
+                                envFile.Host.PerformConnect();
                             if (connect)
                                 envFile.Odbc.PerformCheckConnection();
                             if (!_sampleData.Cancelled)

@@ -29,8 +29,8 @@ namespace Welnetix.Tests
         {
             _engine.Write("fruit.csv", Fruit);
             _host = new WelnetixHost(Dns.GetHostName());
+            // Not connected, as right after start: Next connects it.
             _host.Odbc.Port = _engine.Port;
-            _host.PerformConnect();
         }
 
         public void Dispose()
