@@ -71,6 +71,22 @@ namespace Welnetix.Tests
         }
 
         [Fact]
+        public void ViewDefinitionShowsTheWholeStatementWithoutItsInClause()
+        {
+            WelnetixEnvFile envFile;
+            _engine.Write("tools.txt", "sku|name|maker|weight|price\n1|Saw|Acme|1.5|10\n");
+            Sample(NewPanel(out envFile), "tools.txt");
+            using (var form = new WelnetixFormMain(new WelnetixSettings(), _host, null))
+            {
+                var controller = (WelnetixController)typeof(WelnetixFormMain).GetProperty("Controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                typeof(WelnetixTreeNodeFile).GetMethod("ShowDefinition", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new WelnetixTreeNodeFile(controller, envFile), null);
+
+                Assert.Equal("create table \"TOOLS\" options \"DELIMITER='|',HEADER\" data_caching DYNAMIC ( "
+                    + "\"SKU\" integer, \"NAME\" character(3), \"MAKER\"\n  character(4), \"WEIGHT\" double, \"PRICE\" integer )", controller.Tabs.SelectedTab.Controls[0].Controls[1].Controls[0].Text);
+            }
+        }
+
+        [Fact]
         public void BuildingTheIndexesReportsTheRowCount()
         {
             WelnetixEnvFile envFile;

@@ -169,7 +169,7 @@ namespace Welnetix.Tests
         {
             var stmt = "create table \"T\" ( \"A\" character(10), \"B C\" int32 ) in \"env.xml\";\n";
 
-            Assert.Equal("create table \"T\" (\n  \"A\" character(10),\n  \"B C\" int32 ) in\n  \"env.xml\";",
+            Assert.Equal("create table \"T\" (\n  \"A\" character(10),\n  \"B C\" int32 )\n  in \"env.xml\";",
                 LanridorDL.FormatSql(stmt, "PAGEWIDTH=20 TERMINATOR=';'"));
             Assert.Equal("select A from T where B = 'AND X'",
                 LanridorDL.FormatSql("SELECT A\n  FROM T\nWHERE B = 'AND X';", "PAGEWIDTH=256 UNFORMATTED RESERVEDWORDS=LOWER"));

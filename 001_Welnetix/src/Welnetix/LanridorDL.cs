@@ -60,7 +60,8 @@ namespace Welnetix
             /// <summary>
             /// Lays out a statement as the options say. PAGEWIDTH=n breaks lines longer than n at
             /// a space; UNFORMATTED first joins the statement's lines into one, and without it the
-            /// wrapped part of a line is indented by two. TERMINATOR=';' ends the statement with
+            /// wrapped part of a line is indented by two and the clause that names the file
+            /// (in "env.xml") starts a line of its own. TERMINATOR=';' ends the statement with
             /// ';', replacing a trailing semicolon it already has, which is otherwise dropped.
             /// RESERVEDWORDS=LOWER writes SQL reserved words in lower case. Text in quotes is kept
             /// as it is.
@@ -98,12 +99,14 @@ namespace Welnetix
                     if (sb.Length != 0)
                         sb.Append('\n');
                     int lineStart = sb.Length;
-                    foreach (var word in SplitSqlWords(line))
+                    var words = SplitSqlWords(line);
+                    for (int i = 0; i < words.Count; i++)
                     {
-                        var w = lowerReservedWords && s_reservedWords.Contains(word) ? word.ToLowerInvariant() : word;
+                        var w = lowerReservedWords && s_reservedWords.Contains(words[i]) ? words[i].ToLowerInvariant() : words[i];
                         if (sb.Length > lineStart)
                         {
-                            if (pageWidth > 0 && sb.Length - lineStart + 1 + w.Length > pageWidth)
+                            bool inClause = !unformatted && w.Equals("in", StringComparison.OrdinalIgnoreCase) && i + 1 < words.Count && words[i + 1].StartsWith("\"");
+                            if (inClause || pageWidth > 0 && sb.Length - lineStart + 1 + w.Length > pageWidth)
                             {
                                 sb.Append('\n');
                                 lineStart = sb.Length;
