@@ -384,7 +384,7 @@ namespace Welnetix.Administrator
                         _inProgress = false;
                     }
                 }
-                Explorer.Nodes.Remove(treeNode);
+                treeNode.Remove();
                 Tabs.SelectPreviousPage(tabPage);
 
                 SaveSettings();
@@ -636,16 +636,12 @@ namespace Welnetix.Administrator
 
         /// <summary>
         /// Opens a wizard tab for a new environment. It falls back to _lanridorHosts[0], which is the
-        /// first host registered at startup, when the selected node's host is not connected. The
-        /// selected node must have a host node.
+        /// first host registered at startup, when no node with a host is selected or the selected
+        /// node's host is not connected.
         /// </summary>
         public void CreateNewEnvironmentFile()
         {
-            var lanridorHost = Explorer.SelectedNode.HostNode.LanridorHost;
-            if (!lanridorHost.IsConnected)
-            {
-                lanridorHost = _lanridorHosts[0];
-            }
+            var lanridorHost = GetCurrentLanridorHost();
 
             var lanridorEnvFile = new WelnetixEnvFile(lanridorHost, null, null, true);
             lanridorEnvFile.InitializeContent();

@@ -673,6 +673,19 @@ namespace Welnetix.Administrator
             }
         }
 
+        /// <summary>
+        /// A typed data source name or service goes into Physical at once, as the bound fields
+        /// do, and marks the file modified.
+        /// </summary>
+        private void tbDataSource_TextChanged(object sender, EventArgs e)
+        {
+            if (_initialized)
+            {
+                UpdateDataSourceType(true);
+                OnDataChanged(e);
+            }
+        }
+
         private void cbRelative_CheckedChanged(object sender, EventArgs e)
         {
             if (!_initialized)
@@ -1050,6 +1063,7 @@ namespace Welnetix.Administrator
             this.tbDSName.Size = new Size(289, 20);
             this.tbDSName.TabIndex = 0;
             this.tbDSName.KeyDown += new KeyEventHandler(this.control_KeyDown);
+            this.tbDSName.TextChanged += new EventHandler(this.tbDataSource_TextChanged);
             // 
             // labelDSName
             // 
@@ -1093,6 +1107,7 @@ namespace Welnetix.Administrator
             this.tbService.Size = new Size(130, 20);
             this.tbService.TabIndex = 13;
             this.tbService.KeyDown += new KeyEventHandler(this.control_KeyDown);
+            this.tbService.TextChanged += new EventHandler(this.tbDataSource_TextChanged);
             // 
             // labelService
             // 

@@ -151,6 +151,26 @@ namespace Welnetix.Tests
         }
 
         [Fact]
+        public void TypedDataSourceNameMarksTheEnvironmentModifiedAndIsSaved()
+        {
+            LanridorTable table;
+            var envFile = Open(out table, "CUSTOMERS");
+            var db = envFile.Content.Databases[0];
+            db.Nodes[0].DatabaseType = LanridorDatabaseType.odbc;
+            var controller = new WelnetixController(new WelnetixTreeView()) { Tabs = new WelnetixTabControl() };
+            var dbNode = new WelnetixTreeNodeDatabase(controller, envFile, db);
+            var panel = new WelnetixPanelDatabase(controller);
+            panel.InitializePanel(dbNode);
+            using (Show(panel))
+            {
+                Field<TextBox>(Field<WelnetixPageDatabaseNode>(panel, "pageDatabaseNode"), "tbDSName").Text = "sales";
+                Assert.True(envFile.IsModified);
+                envFile.SaveContent(false, true);
+                Assert.Contains("DSN=sales", File.ReadAllText(envFile.FileName));
+            }
+        }
+
+        [Fact]
         public void TableEditedInTheGridsAndPopUpsGivesItsCreateStatement()
         {
             var env = new LanridorEnvironment();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -131,6 +132,44 @@ namespace Welnetix.Tests
                     admin.Kill();
                 }
                 Process.Start(new ProcessStartInfo(Path.Combine(engineBin, "welnetix.exe"), "-port=" + port + " -shutdown") { UseShellExecute = false }).WaitForExit(5000);
+            }
+        }
+
+        /// <summary>
+        /// The main window as Program.Main makes it, and its controller.
+        /// </summary>
+        static WelnetixController Controller(WelnetixFormMain form)
+        {
+            return (WelnetixController)typeof(WelnetixFormMain).GetProperty("Controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void NewEnvironmentRightAfterStartOpensTheWizardForTheLocalHost()
+        {
+            var local = new WelnetixHost(Dns.GetHostName());
+            using (var form = new WelnetixFormMain(new WelnetixSettings(), local, null))
+            {
+                // At start the Datasources root, which has no host, is selected.
+                var controller = Controller(form);
+                controller.CreateNewEnvironmentFile();
+                var wizard = (WelnetixPanelWizard)controller.Tabs.SelectedTab.Controls[0];
+                Assert.Same(local, ((WelnetixEnvFile)typeof(WelnetixPanelWizard).GetField("_lanridorEnvironmentFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Host);
+            }
+        }
+
+        [Fact]
+        public void RemoveFromExplorerTakesTheEnvironmentOutOfTheTreeAndTheSettings()
+        {
+            var local = new WelnetixHost(Dns.GetHostName());
+            var settings = new WelnetixSettings();
+            settings.AddEnvironmentFile(settings.AddHost(local.Name), new WelnetixEnvFile(local, WriteEnvironment("env.xml"), null, true));
+            using (var form = new WelnetixFormMain(settings, local, null))
+            {
+                var controller = Controller(form);
+                var envNode = controller.Explorer.Nodes[0].Nodes[0].Nodes.OfType<WelnetixTreeNodeEnvironment>().Single();
+                controller.RemoveNode(envNode, false);
+                Assert.Null(envNode.TreeView);
+                Assert.Empty(settings.Hosts[0].Environments);
             }
         }
 
