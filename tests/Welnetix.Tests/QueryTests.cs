@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using Welnetix.OmniSearch.Windows;
 using Xunit;
 
@@ -36,6 +37,17 @@ namespace Welnetix.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        /// <summary>
+        /// Runs the action with the dialogs it shows answered.
+        /// </summary>
+        static void Answer(DialogResult answer, Action action)
+        {
+            EventHandler idle = (s, a) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = answer);
+            Application.Idle += idle;
+            action();
+            Application.Idle -= idle;
         }
 
         [Fact]
@@ -148,6 +160,15 @@ namespace Welnetix.Tests
                     var e = new CancelEventArgs();
                     os.CloseQuery(e, true);
                     Assert.False(e.Cancel);
+
+                    // "Save changes?": Cancel keeps the query open, No closes it unsaved, Yes saves and closes.
+                    foreach (var answer in new[] { DialogResult.Cancel, DialogResult.No, DialogResult.Yes })
+                    {
+                        e = new CancelEventArgs();
+                        Answer(answer, () => os.CloseQuery(e));
+                        Assert.Equal(answer == DialogResult.Cancel, e.Cancel);
+                        Assert.Equal(answer == DialogResult.Yes, File.ReadAllText(file).EndsWith(os.Sql));
+                    }
                 }
             }
             finally

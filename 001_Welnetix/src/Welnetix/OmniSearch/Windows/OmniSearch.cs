@@ -240,7 +240,7 @@ namespace Welnetix.OmniSearch.Windows
                                              MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (answer == DialogResult.Yes)
                     SaveQuery(false);
-                if (answer == DialogResult.Cancel || IsModified)
+                if (answer == DialogResult.Cancel || answer == DialogResult.Yes && IsModified)
                 {
                     if (e != null)
                         e.Cancel = true;
