@@ -609,9 +609,10 @@ namespace Welnetix.Administrator
             }            
             if (queryNode.TabPage != null && queryNode.TabPage != tabPage)
             {
-                // The old tab's query is closed first, without a prompt, and only then is the tab
-                // itself closed.
+                // The old tab's query is closed first, without a prompt; that selects the old tab, so
+                // the new one is selected again before the old tab itself is closed.
                 queryNode.CloseQuery(null, true, false);
+                Tabs.SelectedTab = tabPage;
                 queryNode.TabPage.Close();
             }
             tabPage.TreeNode = queryNode;

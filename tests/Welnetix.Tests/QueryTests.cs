@@ -5,7 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
+using Welnetix.Administrator;
 using Welnetix.OmniSearch.Windows;
 using Xunit;
 
@@ -221,6 +223,35 @@ namespace Welnetix.Tests
             {
                 System.Environment.SetEnvironmentVariable("WELNETIX_PORT", port);
                 File.Delete(query);
+            }
+        }
+
+        [Fact]
+        public void AQuerySavedOverOneClosedInTheAdministratorShowsItsTab()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".odxq");
+            var host = new WelnetixHost(Dns.GetHostName());
+            try
+            {
+                using (var form = new WelnetixFormMain(new WelnetixSettings(), host, null))
+                {
+                    form.Show();
+                    var controller = (WelnetixController)form.GetType().GetProperty("Controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    var envFile = new WelnetixEnvFile(host, "env.xml", null, false);
+                    controller.OpenSqlWindow(envFile, null);
+                    controller.Tabs.SelectedTab.OmniSearch.SaveQuery(file);
+                    // File > Close: its node keeps the tab.
+                    controller.CloseFile();
+
+                    // Another query saved over it: the node's old tab goes and the new one shows its query.
+                    controller.OpenSqlWindow(envFile, null);
+                    controller.Tabs.SelectedTab.OmniSearch.SaveQuery(file);
+                    Assert.True(controller.Tabs.SelectedTab.OmniSearch.Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 
