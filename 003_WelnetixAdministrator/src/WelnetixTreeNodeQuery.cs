@@ -268,6 +268,7 @@ namespace Welnetix.Administrator
         {
             if (this.OmniSearch != null)
             {
+                e = e ?? new CancelEventArgs();
                 this.OmniSearch.CloseQuery(e, discardChanges);
                 // When the user cancels the close, the search stays open and nothing else changes.
                 if (e != null && e.Cancel)

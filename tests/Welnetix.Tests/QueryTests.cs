@@ -227,7 +227,7 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void AQuerySavedOverOneClosedInTheAdministratorShowsItsTab()
+        public void AQueryClosedInTheAdministratorStaysOpenOnCancelAndOneSavedOverItShowsItsTab()
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".odxq");
             var host = new WelnetixHost(Dns.GetHostName());
@@ -239,9 +239,15 @@ namespace Welnetix.Tests
                     var controller = (WelnetixController)form.GetType().GetProperty("Controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                     var envFile = new WelnetixEnvFile(host, "env.xml", null, false);
                     controller.OpenSqlWindow(envFile, null);
-                    controller.Tabs.SelectedTab.OmniSearch.SaveQuery(file);
-                    // File > Close: its node keeps the tab.
-                    controller.CloseFile();
+                    var os = controller.Tabs.SelectedTab.OmniSearch;
+                    os.SaveQuery(file);
+                    os.Sql = "select 1";
+                    // File > Close: Cancel keeps the changed query open, No closes it; its node keeps the tab.
+                    foreach (var answer in new[] { DialogResult.Cancel, DialogResult.No })
+                    {
+                        Answer(answer, controller.CloseFile);
+                        Assert.Equal(answer == DialogResult.Cancel, !os.IsDisposed);
+                    }
 
                     // Another query saved over it: the node's old tab goes and the new one shows its query.
                     controller.OpenSqlWindow(envFile, null);
