@@ -665,10 +665,9 @@ namespace Welnetix.Administrator
 
         public void CreateNewQueryFile()
         {
-            var lanridorHostNode = Explorer.SelectedNode.HostNode;
             using (var dialog = new WelnetixDialogOpen(this))
             {
-                dialog.InitializeDialog(_lanridorHosts, lanridorHostNode.LanridorHost);
+                dialog.InitializeDialog(_lanridorHosts, GetCurrentLanridorHost());
                 dialog.Text = "Select Welnetix Environment File to use";
                 if (dialog.ShowDialog(Form.ActiveForm) == DialogResult.OK)
                 {

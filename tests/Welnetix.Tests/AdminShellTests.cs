@@ -144,13 +144,14 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void NewEnvironmentRightAfterStartOpensTheWizardForTheLocalHost()
+        public void NewEnvironmentOrQueryRightAfterStartTakesTheLocalHost()
         {
             var local = new WelnetixHost(Dns.GetHostName());
             using (var form = new WelnetixFormMain(new WelnetixSettings(), local, null))
             {
                 // At start the Datasources root, which has no host, is selected.
                 var controller = Controller(form);
+                QueryTests.Answer(DialogResult.Cancel, controller.CreateNewQueryFile);
                 controller.CreateNewEnvironmentFile();
                 var wizard = (WelnetixPanelWizard)controller.Tabs.SelectedTab.Controls[0];
                 Assert.Same(local, ((WelnetixEnvFile)typeof(WelnetixPanelWizard).GetField("_lanridorEnvironmentFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Host);

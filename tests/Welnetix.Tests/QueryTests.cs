@@ -44,7 +44,7 @@ namespace Welnetix.Tests
         /// <summary>
         /// Runs the action with the dialogs it shows answered.
         /// </summary>
-        static void Answer(DialogResult answer, Action action)
+        internal static void Answer(DialogResult answer, Action action)
         {
             EventHandler idle = (s, a) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = answer);
             Application.Idle += idle;
