@@ -138,7 +138,7 @@ namespace Welnetix.Tests
         /// <summary>
         /// The main window as Program.Main makes it, and its controller.
         /// </summary>
-        static WelnetixController Controller(WelnetixFormMain form)
+        internal static WelnetixController Controller(WelnetixFormMain form)
         {
             return (WelnetixController)typeof(WelnetixFormMain).GetProperty("Controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }

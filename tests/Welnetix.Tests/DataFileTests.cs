@@ -78,7 +78,7 @@ namespace Welnetix.Tests
             Sample(NewPanel(out envFile), "tools.txt");
             using (var form = new WelnetixFormMain(new WelnetixSettings(), _host, null))
             {
-                var controller = (WelnetixController)typeof(WelnetixFormMain).GetProperty("Controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var controller = AdminShellTests.Controller(form);
                 typeof(WelnetixTreeNodeFile).GetMethod("ShowDefinition", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new WelnetixTreeNodeFile(controller, envFile), null);
 
                 Assert.Equal("create table \"TOOLS\" options \"DELIMITER='|',HEADER\" data_caching DYNAMIC ( "

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using Welnetix.Administrator;
 using Welnetix.OmniSearch.Windows;
@@ -236,7 +235,7 @@ namespace Welnetix.Tests
                 using (var form = new WelnetixFormMain(new WelnetixSettings(), host, null))
                 {
                     form.Show();
-                    var controller = (WelnetixController)form.GetType().GetProperty("Controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    var controller = AdminShellTests.Controller(form);
                     var envFile = new WelnetixEnvFile(host, "env.xml", null, false);
                     controller.OpenSqlWindow(envFile, null);
                     var os = controller.Tabs.SelectedTab.OmniSearch;
