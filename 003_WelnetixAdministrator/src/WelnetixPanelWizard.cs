@@ -143,6 +143,10 @@ namespace Welnetix.Administrator
             try
             {
                 Cursor = Cursors.WaitCursor;
+                // The new environment opens on its host, which is connected first (at start it
+                // is not).
+                if (!_lanridorEnvironmentFile.Host.IsConnected)
+                    _lanridorEnvironmentFile.Host.PerformConnect();
                 _lanridorEnvironmentFile.SaveContent(true, false);
                 _lanridorEnvironmentFile.IsNewFile = false;
                 // The tab goes away with this panel; Mono's TabControl fails when the tab it

@@ -36,19 +36,18 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void WizardSavesTheNewEnvironmentAndHandsItToTheController()
+        public void NewEnvironmentRightAfterStartIsMadeByTheWizardOnTheLocalHost()
         {
-            var controller = new WelnetixController(new WelnetixTreeView()) { Tabs = new WelnetixTabControl { Dock = DockStyle.Fill } };
-            var envFile = new WelnetixEnvFile(_host, null, null, true);
-            envFile.InitializeContent();
-            var wizard = new WelnetixPanelWizard(controller);
-            wizard.InitializePanel(new List<WelnetixHost> { _host }, envFile);
-            wizard.UpdatePanel();
-            var tab = new WelnetixTabPage();
-            tab.Controls.Add(wizard);
-            controller.Tabs.TabPages.Add(tab);
-            using (var form = Show(controller.Tabs))
+            // As Program.Main starts: the local host is not connected and the Datasources root,
+            // which has no host, is selected.
+            var local = new WelnetixHost(Dns.GetHostName());
+            local.Odbc.Port = _engine.Port;
+            using (var form = new WelnetixFormMain(new WelnetixSettings(), local, null))
             {
+                var controller = AdminShellTests.Controller(form);
+                controller.CreateNewEnvironmentFile();
+                var tab = controller.Tabs.SelectedTab;
+                var wizard = (WelnetixPanelWizard)tab.Content;
                 // No .xml name, so saving asks nothing about an SQL file.
                 string file = Path.Combine(_engine.DataDir, "new.env");
                 Field<TextBox>(wizard, "tbFileName").Text = file;
@@ -59,10 +58,13 @@ namespace Welnetix.Tests
                 var saved = new LanridorEnvironment();
                 saved.Initialize(File.ReadAllText(file));
                 Assert.Equal("SALES", saved.Databases.Single().Name);
-                Assert.False(envFile.IsModified || envFile.IsNewFile);
-                // SaveFileNew took the wizard's tab away (this explorer has no tree to take the
-                // node).
+                // The wizard's tab gave way to the new environment's node, on the host it connected.
                 Assert.DoesNotContain(tab, controller.Tabs.TabPages.Cast<TabPage>());
+                var envNode = (WelnetixTreeNodeEnvironment)controller.Explorer.SelectedNode;
+                Assert.Equal(file, envNode.LanridorEnvironmentFile.FileName);
+                Assert.False(envNode.LanridorEnvironmentFile.IsModified || envNode.LanridorEnvironmentFile.IsNewFile);
+                Assert.True(local.IsConnected);
+                local.PerformDisconnect();
             }
         }
 

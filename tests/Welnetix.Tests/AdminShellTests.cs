@@ -144,17 +144,12 @@ namespace Welnetix.Tests
         }
 
         [Fact]
-        public void NewEnvironmentOrQueryRightAfterStartTakesTheLocalHost()
+        public void NewQueryRightAfterStartAsksForAnEnvironmentOnTheLocalHost()
         {
-            var local = new WelnetixHost(Dns.GetHostName());
-            using (var form = new WelnetixFormMain(new WelnetixSettings(), local, null))
+            using (var form = new WelnetixFormMain(new WelnetixSettings(), new WelnetixHost(Dns.GetHostName()), null))
             {
                 // At start the Datasources root, which has no host, is selected.
-                var controller = Controller(form);
-                QueryTests.Answer(DialogResult.Cancel, controller.CreateNewQueryFile);
-                controller.CreateNewEnvironmentFile();
-                var wizard = (WelnetixPanelWizard)controller.Tabs.SelectedTab.Controls[0];
-                Assert.Same(local, ((WelnetixEnvFile)typeof(WelnetixPanelWizard).GetField("_lanridorEnvironmentFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Host);
+                QueryTests.Answer(DialogResult.Cancel, Controller(form).CreateNewQueryFile);
             }
         }
 
