@@ -890,8 +890,12 @@ namespace Welnetix.Administrator
             }
             else if (Tabs.SelectedTab.OmniSearch != null)
             {
-                CloseOmniSearch(Tabs.SelectedTab.OmniSearch);
-                Tabs.SelectedTab.Close();
+                var e = new CancelEventArgs();
+                CloseOmniSearch(Tabs.SelectedTab.OmniSearch, e);
+                if (!e.Cancel)
+                {
+                    Tabs.SelectedTab.Close();
+                }
             }
         }
 
@@ -979,9 +983,8 @@ namespace Welnetix.Administrator
             }
         }
 
-        public void CloseOmniSearch(OmniSearch.Windows.OmniSearch os)
+        public void CloseOmniSearch(OmniSearch.Windows.OmniSearch os, CancelEventArgs ce)
         {
-            var ce = new CancelEventArgs();
             os.CloseQuery(ce);
             if (!ce.Cancel)
             {

@@ -356,7 +356,7 @@ namespace Welnetix.Administrator
                         }
                         else
                         {
-                            Controller.CloseOmniSearch(page.OmniSearch);
+                            Controller.CloseOmniSearch(page.OmniSearch, arg);
                         }
                     }
                     else

@@ -239,9 +239,19 @@ namespace Welnetix.Tests
                     var envFile = new WelnetixEnvFile(host, "env.xml", null, false);
                     controller.OpenSqlWindow(envFile, null);
                     var os = controller.Tabs.SelectedTab.OmniSearch;
+                    // File > Close of a changed new query: Cancel, or Yes with Save As left unanswered OK, keeps its tab.
+                    os.Sql = "select 1";
+                    foreach (var answer in new[] { DialogResult.Cancel, DialogResult.Yes, DialogResult.No })
+                    {
+                        Answer(answer, controller.CloseFile);
+                        Assert.Equal(answer != DialogResult.No, controller.Tabs.SelectedTab != null && controller.Tabs.SelectedTab.OmniSearch == os);
+                    }
+
+                    controller.OpenSqlWindow(envFile, null);
+                    os = controller.Tabs.SelectedTab.OmniSearch;
                     os.SaveQuery(file);
                     os.Sql = "select 1";
-                    // File > Close: Cancel keeps the changed query open, No closes it; its node keeps the tab.
+                    // The same once saved: Cancel keeps the changed query open, No closes it; its node keeps the tab.
                     foreach (var answer in new[] { DialogResult.Cancel, DialogResult.No })
                     {
                         Answer(answer, controller.CloseFile);
