@@ -271,7 +271,7 @@ namespace Welnetix.Administrator
                 e = e ?? new CancelEventArgs();
                 this.OmniSearch.CloseQuery(e, discardChanges);
                 // When the user cancels the close, the search stays open and nothing else changes.
-                if (e != null && e.Cancel)
+                if (e.Cancel)
                     return;
 
                 this.OmniSearch.Dispose();
