@@ -186,6 +186,17 @@ namespace Welnetix.Tests
             table.AddColumn();
 
             Assert.Equal("create table \"NEW_TABLE\" data_caching DYNAMIC ( \"NEW_COLUMN\" undefined ) ", table.CreateDDL(null));
+
+            // On two environment nodes a new column has a node for each of them.
+            env.AddNode();
+            env.AddNode();
+            var column = env.Databases[0].AddTable().AddColumn();
+            Assert.Same(env.Nodes[0], column.Nodes[0].Node);
+            Assert.Same(env.Nodes[1], column.Nodes[1].Node);
+
+            // A table in a database that names no node writes no node clause.
+            var bare = Load("<environment><databases><database><name>D</name></database></databases></environment>");
+            Assert.Equal("create table \"NEW_TABLE\" ", bare.Databases[0].AddTable().CreateDDL(null));
         }
 
         [Theory]

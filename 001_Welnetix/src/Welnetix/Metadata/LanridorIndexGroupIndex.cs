@@ -32,9 +32,10 @@ namespace Welnetix.Metadata
             var indexes = indexGroup.Indexes;
             LanridorTable Table;
             int length = (indexes).Length;
-            // A new member continues from the table of the group's last index; an empty group
-            // starts at the first table, and num then points at the next table to try.
-            if (length != 0)
+            // A new member continues from the table of the group's last index; an empty group, or
+            // one whose last member found no index, starts at the first table, and num then points
+            // at the next table to try.
+            if (length != 0 && indexes[length - 1].Index != null)
             {
                 LanridorIndexGroupIndex lanridorIndexGroupIndex = indexes[length - 1];
                 Table = lanridorIndexGroupIndex.Index.Table;

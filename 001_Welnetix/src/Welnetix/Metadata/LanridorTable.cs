@@ -121,9 +121,9 @@ namespace Welnetix.Metadata
                 var nodes = Nodes;
                 int length = nodes.Length;
                 // A single node counts as not "all same", so CreateDDL takes the per-node path and
-                // emits the node with its name; an empty node array returns true here and Nodes[0]
-                // would then fail in CreateDDL.
-                if (length == 1)
+                // emits the node with its name; an empty node array takes that path too and emits
+                // no node.
+                if (length <= 1)
                     return false;
                 for (int i = 1; i < length; i++)
                     if (!nodes[i - 1].hasSameInfo(nodes[i]))

@@ -104,9 +104,8 @@ namespace Welnetix.Metadata
          Nodes = new LanridorColumnNode[Table.Database.Environment.Nodes.Length];
          for ( Int32 ii = 0; ii < Nodes.Length; ii++ )
          {
-            // Every slot starts from the first environment node, so the array length follows the
-            // environment's node count while each entry refers to node 0.
-            LanridorColumnNode node = new LanridorColumnNode( this, Table.Database.Environment.Nodes[0] );
+            // Each slot refers to the environment node of the same position.
+            LanridorColumnNode node = new LanridorColumnNode( this, Table.Database.Environment.Nodes[ii] );
             Nodes[ii] = node;
          }
 
