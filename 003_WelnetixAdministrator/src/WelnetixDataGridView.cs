@@ -649,6 +649,7 @@ namespace Welnetix.Administrator
 					cellDisplayRectangle.X += 3;
 					cellDisplayRectangle.Width -= 3;
 					e.Graphics.DrawString(_mergedHeader, ColumnHeadersDefaultCellStyle.Font, brush2, cellDisplayRectangle, format);
+					format.Dispose();
 				}
 			}
 		}
@@ -758,10 +759,9 @@ namespace Welnetix.Administrator
 				ascending = ListSortDirection.Descending;
 			} else {
 				dataGridViewColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
-				// A third click on the same header sorts by the last column, which is the order
-				// column when AddOrderColumn created it here. Sorting on it ascending restores
-				// insertion order.
-				dataGridViewColumn = Columns[Columns.Count - 1];
+				// A third click on the same header sorts by the order column. Sorting on it
+				// ascending restores insertion order.
+				dataGridViewColumn = _orderColumn;
 			}
 			Sort(dataGridViewColumn, ascending);
 			dataGridViewColumn.HeaderCell.SortGlyphDirection = ((ascending != ListSortDirection.Ascending) ? SortOrder.Descending : SortOrder.Ascending);
@@ -819,9 +819,9 @@ namespace Welnetix.Administrator
 		protected override void OnDragOver(DragEventArgs drgevent)
 		{
 			base.OnDragOver(drgevent);
-			// Only drags that started in this grid are accepted. _dragBox is cleared after a
-			// successful move.
-			if (_dragBox == Rectangle.Empty) {
+			// Only drags of a row that started in this grid are accepted. _dragBox is cleared
+			// after a successful move.
+			if (_dragBox == Rectangle.Empty || !drgevent.Data.GetDataPresent(typeof(DataGridViewRow))) {
 				drgevent.Effect = DragDropEffects.None;
 				return;
 			}
@@ -864,8 +864,8 @@ namespace Welnetix.Administrator
 				int rowIndex = HitTest(point.X, point.Y).RowIndex;
 				if (drgevent.Effect == DragDropEffects.Move) {
 					// The dropped row is removed from its old index and inserted at the target. A
-					// drop outside any row (-1) is not handled.
-					if (_dragRowIndex != rowIndex) {
+					// drop outside any row (-1) leaves the rows as they are.
+					if (_dragRowIndex != rowIndex && rowIndex != -1) {
 						DataGridViewRow item = drgevent.Data.GetData(typeof(DataGridViewRow)) as DataGridViewRow;
 						Rows.RemoveAt(_dragRowIndex);
 						Rows.Insert(rowIndex, item);
@@ -887,7 +887,7 @@ namespace Welnetix.Administrator
 			// Enter moves right one cell and wraps to the next row's first visible column. Hidden
 			// columns are skipped only on wrap. DisableCellMove suppresses a single move and then
 			// resets itself.
-			if (keyData == Keys.Return) {
+			if (keyData == Keys.Return && CurrentCell != null) {
 				int rowIndex = CurrentCell.RowIndex;
 				int num = CurrentCell.ColumnIndex + 1;
 				if (num >= Columns.Count) {

@@ -296,7 +296,7 @@ namespace Welnetix.Administrator
                {
                   if(WelnetixStaticClass.SameString(confID, Host.GetFileID(qualifier.Parent.FullName)))
                   {
-                     dir = dir.Substring(qualifier.Parent.FullName.Length + 1);
+                     dir = dir.Substring(qualifier.Parent.FullName.Length).TrimStart(Path.DirectorySeparatorChar);
                      break;
                   }
                }
@@ -337,7 +337,7 @@ namespace Welnetix.Administrator
       /// </summary>
       public   bool                 MergeIndexes()
       {
-         if(OriginalContent == null) { return Content != null || Content.Databases != null || Content.Databases[0].Tables != null; }
+         if(OriginalContent == null) { return Content == null || Content.Databases != null || Content.Databases[0].Tables != null; }
          // Anything other than exactly one table in the first database is treated as needing a new
          // file.
          if(Content == null || Content.Databases == null || Content.Databases[0].Tables == null || Content.Databases[0].Tables.Length != 1) { return true; }

@@ -538,7 +538,7 @@ namespace Welnetix.Administrator
 
                 {
 
-                    if (cbPrejoined.SelectedItem == null)
+                    if (!(cbPrejoined.SelectedItem is LanridorTable))
 
                     {
 
@@ -1514,7 +1514,7 @@ namespace Welnetix.Administrator
                 {
 
                     // Rejects templates of any other cell type. Null is allowed through.
-                    if (value != null && !value.GetType().IsAssignableFrom(typeof(WelnetixIndexOptions.GridCell)))
+                    if (value != null && !typeof(WelnetixIndexOptions.GridCell).IsAssignableFrom(value.GetType()))
 
                     {
 

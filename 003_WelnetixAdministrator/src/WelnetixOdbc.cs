@@ -69,13 +69,12 @@ namespace Welnetix.Administrator {
 
     /// <summary>
     /// Copies the server settings of an existing connection for a different file. FileName is
-    /// assigned before HostName here, so its path expansion depends on the starting value of
-    /// IsLocal.
+    /// assigned after IsLocal here, so a relative name is expanded for a local source.
     /// </summary>
     public WelnetixOdbc(String fileName, WelnetixOdbc source) {
-      FileName = fileName;
       HostName = source.HostName;
       IsLocal = source.IsLocal;
+      FileName = fileName;
       Port = source.Port;
       ServerTraceFile = source.ServerTraceFile;
     }

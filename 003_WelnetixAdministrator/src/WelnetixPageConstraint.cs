@@ -269,7 +269,7 @@ namespace Welnetix.Administrator
                         _inProgress = false;
                     }
 
-
+                    this.ResumeLayout();
                     return;
                 }
 
@@ -278,10 +278,19 @@ namespace Welnetix.Administrator
                 if (isRefConstraint)
                 {
                     // Restores the reference that was saved when the type was last switched away
-                    // from Foreign.
+                    // from Foreign. The flag keeps the redisplay from replacing it with the
+                    // table's first constraint.
                     _lanridorConstraint.SetReferenceConstraint(_referenceConstraint);
 
-                    DisplayReferenceConstraint();
+                    try
+                    {
+                        _inProgress = true;
+                        DisplayReferenceConstraint();
+                    }
+                    finally
+                    {
+                        _inProgress = false;
+                    }
                 }
                 else if (_lanridorConstraint.PrimaryReference != null)
                 {

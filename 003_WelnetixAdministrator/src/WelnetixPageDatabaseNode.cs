@@ -23,8 +23,8 @@ namespace Welnetix.Administrator
         private Data _data = null;
         private string _directory;
         /// <summary>
-        /// Becomes true only in the finally block of InitializePage. The change handlers check it
-        /// so that filling controls from the node during the first load neither marks the file
+        /// False while InitializePage fills the controls and true from its finally block on. The
+        /// change handlers check it so that filling controls from the node neither marks the file
         /// modified nor clears fields.
         /// </summary>
         private bool _initialized;
@@ -47,6 +47,7 @@ namespace Welnetix.Administrator
         {
             _lanridorEnvironmentFile = envFile;
             _lanridorDatabase = dbNode.Database;
+            _initialized = false;
 
             try
             {
@@ -81,11 +82,18 @@ namespace Welnetix.Administrator
                     tbName.ReadOnly = false;
 
                     tbName.Text = _lanridorDatabase.Name;
-                    tbName.TextChanged += (s, a) =>
+                    // Subscribed on the first call only, like the Data wrapper below.
+                    if (_data == null)
                     {
-                        _lanridorDatabase.Name = tbName.Text;
-                        OnDataChanged(EventArgs.Empty);
-                    };
+                        tbName.TextChanged += (s, a) =>
+                        {
+                            if (_initialized)
+                            {
+                                _lanridorDatabase.Name = tbName.Text;
+                                OnDataChanged(EventArgs.Empty);
+                            }
+                        };
+                    }
                     buttonClose.Visible = false;
                 }
 
@@ -237,7 +245,8 @@ namespace Welnetix.Administrator
                         }
                         else
                         {
-                            if (cbDSType.SelectedIndex == 0)
+                            // With no source type chosen, the name is a user/system DSN.
+                            if (cbDSType.SelectedIndex != 1)
                             {
                                 _data.Physical = "DSN=" + tbDSName.Text;
                             }
@@ -416,7 +425,7 @@ namespace Welnetix.Administrator
                 case LanridorDatabaseType.odbc_mysql:
                 case LanridorDatabaseType.odbc_sqlsrv:
                 case LanridorDatabaseType.odbc:
-                    if (cbDSType.SelectedIndex == 0)
+                    if (cbDSType.SelectedIndex != 1)
                     {
                         labelDSName.Text = "Data Source Name";
                         tbDSName.Width = 130;

@@ -355,6 +355,11 @@ namespace Welnetix.Administrator
                         table.selected = (bool)table.row.Cells[0].Value;
                     }
                 }
+                // A node without a row of its own is selected when all its database rows are.
+                if (node.row == null)
+                {
+                    node.selected = node.databases.TrueForAll(db => db.selected);
+                }
             }
             dgvTables.UpdateChoiceHeaderUI();
             dgvTables.Invalidate();

@@ -38,6 +38,7 @@ namespace Welnetix.Administrator
             _maintPage = new WelnetixPageEnvironmentMaint(controller);
             _maintPage.Dock = DockStyle.Fill;
             _activityPage = new WelnetixActivityView();
+            _activityPage.Dock = DockStyle.Fill;
 
             tlpContent.SuspendLayout();
             // Row 0 holds the toggle buttons. Rows 1 to 4 hold the pages in the order UpdateUI

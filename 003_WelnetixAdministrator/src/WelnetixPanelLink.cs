@@ -7,8 +7,8 @@ namespace Welnetix.Administrator
     partial class WelnetixPanelLink : WelnetixUserControl
     {
         /// <summary>
-        /// Nodes stored by earlier InitializePanel calls are never cleared. The click handler uses
-        /// the first non-null one, in the order environment, file, query, host.
+        /// The click handler uses the first non-null node, in the order environment, file, query,
+        /// host, so each InitializePanel clears the nodes checked before its own.
         /// </summary>
         WelnetixTreeNodeHost _hostNode;
         WelnetixTreeNode _treeNode;
@@ -48,6 +48,7 @@ namespace Welnetix.Administrator
         public void InitializePanel(WelnetixTreeNodeHost hostNode, WelnetixTreeNode treeNode)
         {
             _hostNode = hostNode;
+            _envNode = null; _fileNode = null; _queryNode = null;
             // This is the node selected after a successful connect, and it can differ from the
             // host node.
             _treeNode = treeNode;
@@ -81,6 +82,7 @@ namespace Welnetix.Administrator
         public void InitializePanel(WelnetixTreeNodeFile fileNode, bool connected)
         {
             _fileNode = fileNode;
+            _envNode = null;
             _connected = connected;
             header.Text = string.Empty;
             if (connected)
@@ -100,6 +102,7 @@ namespace Welnetix.Administrator
         public void InitializePanel(WelnetixTreeNodeQuery queryNode, bool connected)
         {
             _queryNode = queryNode;
+            _envNode = null; _fileNode = null;
             _connected = connected;
             header.Text = string.Empty;
             if (connected)

@@ -118,7 +118,7 @@ namespace Welnetix.Administrator {
                 UpdateLinkUI();
 
                 // True only when the Data object is created here, on the first call. Later calls
-                // rebind the same object.
+                // point the same object at the current table and rebind it.
                 bool realEvents = false;
 
                 // Update the table properties
@@ -128,6 +128,8 @@ namespace Welnetix.Administrator {
                     _data.DataChanged += (s, a) => {
                         if (!_inProgress) { OnDataChanged(); }
                     };
+                } else {
+                    _data.SetSource(_lanridorTable);
                 }
 
                 // Override the UI for New (not committed) tables
@@ -459,13 +461,13 @@ namespace Welnetix.Administrator {
 
                 // If the name changed, refresh the dependent grids
                 if (name != column.Name) {
+                    column.Name = name;
                     DisplayConstraintGrid();
                     if (column.Indexes != null) {
                         if (column.Index == null || column.Indexes.Length > 1 || column.Index != column.Indexes[0]) {
                             DisplayIndexGrid();
                         }
                     }
-                    column.Name = name;
                 }
 
                 // The dependencies are updated, now show the whole UI as affected
@@ -1478,6 +1480,9 @@ namespace Welnetix.Administrator {
 
             #region Methods
             public Data(LanridorTable tbl) {
+                _lanridorTable = tbl;
+            }
+            public void SetSource(LanridorTable tbl) {
                 _lanridorTable = tbl;
             }
             #endregion

@@ -212,9 +212,8 @@ namespace Welnetix.Administrator
         /// <param name="e">Event arguments.</param>
         private void OnFrameChangedHandler(object sender, EventArgs e)
         {
-            // UpdateFrames advances every animated image to its current frame; Invalidate then
-            // repaints the tab strip with the new frame.
-            ImageAnimator.UpdateFrames();
+            // Runs on the animator's thread, so it only asks for a repaint; OnPaint advances the
+            // frame on the UI thread.
             this.Invalidate();
         }
 
@@ -452,7 +451,7 @@ namespace Welnetix.Administrator
 
             // Shrinks the frame so its right and bottom edges stay inside the client area, and
             // moves it below the tab headers.
-            outerRect.Height--;
+            outerRect.Height -= ItemSize.Height + 1;
             outerRect.Width -= 2;
             outerRect.Y += ItemSize.Height;
             pevent.Graphics.DrawRectangle(Pens.DarkGray, outerRect);
@@ -465,10 +464,14 @@ namespace Welnetix.Administrator
         protected override void Dispose(bool disposing)
         {
             // The progress bitmap comes from resources and is not disposed here; only the owned
-            // bold font is.
+            // bold font is. A running animation is stopped so the animator lets this control go.
             if (disposing && _boldFont != null)
             {
                 _boldFont.Dispose();
+            }
+            if (disposing && _animateCount > 0)
+            {
+                ImageAnimator.StopAnimate(_progress, OnFrameChangedHandler);
             }
 
             base.Dispose(disposing);
@@ -484,6 +487,9 @@ namespace Welnetix.Administrator
             {
                 return;
             }
+
+            // UpdateFrames advances every animated image to its current frame.
+            ImageAnimator.UpdateFrames();
 
             // get tab head color from tabpage forecolor
             Color foreColor = TabPages[0].ForeColor;

@@ -94,17 +94,20 @@ namespace Welnetix.Administrator
 
                 if (value)
                 {
-                    // The current image is kept so it can be restored when progress ends; setting
-                    // true twice saves the progress image over it.
-                    OldImage = Image;
-                    Image = tabControl.ProgressImage;
-                    tabControl.AnimateImage(true);
+                    // The current image is kept so it can be restored when progress ends; a page
+                    // already in progress keeps the image it saved.
+                    if (Image != tabControl.ProgressImage)
+                    {
+                        OldImage = Image;
+                        Image = tabControl.ProgressImage;
+                        tabControl.AnimateImage(true);
+                    }
                 }
                 else
                 {
-                    // Only a page that saved an image releases the animation count, so pages that
-                    // had no image before progress never decrement it and keep the progress image.
-                    if (OldImage != null)
+                    // Only a page in progress restores its image, none if it had none, and
+                    // releases the animation count.
+                    if (Image == tabControl.ProgressImage)
                     {
                         Image = OldImage;
                         OldImage = null;

@@ -518,7 +518,7 @@ namespace Welnetix.Administrator
 
             // With several nodes or databases, the command can only name nodes: all selected gives
             // the bare task, some selected gives ON NODE or ON NODES with a comma list. If no node
-            // is selected here, the command is left unchanged and no error is returned.
+            // is selected here, the error says so.
             if (UpdateInfo.nodes.Count > 1 || UpdateInfo.nodes[0].databases.Count > 1)
             {
                 int nodeCount = 0;
@@ -583,6 +583,7 @@ namespace Welnetix.Administrator
                     UpdateInfo.command = UpdateInfo.task + sb.ToString();
                     return null;
                 }
+                return "You must select whole nodes to update when there are several nodes or databases";
             }
             // Just one node and one database
             else if (UpdateInfo.nodes[0].selected || UpdateInfo.nodes[0].databases[0].selected) // All tables; do not use TABLES syntax

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
@@ -65,8 +66,8 @@ namespace Welnetix.Administrator
         OnOpeningContextMenuStrip();
         FixMenuStripSeparators();
 
-        // An empty menu is cancelled so that no blank strip appears.
-        a.Cancel = (ContextMenuStrip.Items.Count == 0);
+        // A menu with no item left available is cancelled so that no blank strip appears.
+        a.Cancel = !ContextMenuStrip.Items.Cast<ToolStripItem>().Any(item => item.Available);
 
         // Right-click selects the node, so that the commands act on it.
         if (TreeView.SelectedNode != this)
@@ -105,6 +106,9 @@ namespace Welnetix.Administrator
 
       if (ContextMenu != null)
         ContextMenu.Dispose();
+
+      if (ContextMenuStrip != null)
+        ContextMenuStrip.Dispose();
 
       foreach (var node in Nodes)
       {
@@ -479,13 +483,13 @@ namespace Welnetix.Administrator
     private WelnetixTreeNode FindTableNode(LanridorTable lanridorTable)
     {
       WelnetixTreeNodeTable tableNode = this as WelnetixTreeNodeTable;
-      // If this node is a table node but a different table, the search falls back to the sibling
-      // Tables folder.
+      // If this node is a table node but a different table, the search goes on from the Tables
+      // folder that holds it.
       if (tableNode != null)
         if (tableNode.LanridorTable == lanridorTable)
           return tableNode;
         else
-          tableNode = null;
+          return ((WelnetixTreeNode)Parent).FindTableNode(lanridorTable);
 
       WelnetixTreeNode tablesNode = FindTablesNode();
       if (tablesNode != null)

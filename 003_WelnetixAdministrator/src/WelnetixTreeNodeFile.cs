@@ -297,9 +297,9 @@ namespace Welnetix.Administrator
         /// </summary>
         public void CloseNodes()
         {
-            // This reverts to the file that was held before the last replace, which is null if no
-            // replace followed construction.
-            this.WelnetixEnvFile = this._origWelnetixEnvFile;
+            // This reverts to the file that was held before the last replace, and keeps the
+            // current one if no replace followed construction.
+            this.WelnetixEnvFile = this._origWelnetixEnvFile ?? this.WelnetixEnvFile;
             this.SetNodeIcon("envoffline", Properties.Resources.envoffline);
             this.Nodes.Clear();
         }

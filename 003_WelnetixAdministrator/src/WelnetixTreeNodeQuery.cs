@@ -364,6 +364,7 @@ namespace Welnetix.Administrator
                     // On dispose, the open search is closed with discardChanges set to true, so
                     // unsaved edits are lost without a prompt.
                     this.OmniSearch.CloseQuery(null, true);
+                    this.OmniSearch.Dispose();
                     this.OmniSearch = null;
                 }
             }

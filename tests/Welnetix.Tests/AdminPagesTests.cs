@@ -109,10 +109,16 @@ namespace Welnetix.Tests
             var controller = new WelnetixController(new WelnetixTreeView());
             var panel = new WelnetixPanelTable(controller);
             panel.InitializePanel(new WelnetixTreeNodeTable(controller, envFile, table));
+            panel.UpdatePanel();
 
             typeof(WelnetixPanelTable).GetMethod("RecommendIndexes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, null);
             Assert.Equal(new[] { "NAME character(5)", "PRICE character(4)" },
                 envFile.Content.Databases[0].Tables[1].Columns.Select(c => c.Name + " " + c.Datatype));
+
+            // The panel shows the new table, and a name typed then goes into it.
+            panel.UpdatePanel();
+            Field<TextBox>(panel, "tbName").Text = "FRUITS";
+            Assert.Equal("FRUITS", envFile.Content.Databases[0].Tables[1].Name);
         }
 
         [Fact]
@@ -168,8 +174,19 @@ namespace Welnetix.Tests
                 Field<TextBox>(Field<WelnetixPageDatabaseNode>(panel, "pageDatabaseNode"), "tbDSName").Text = "sales";
                 Assert.True(envFile.IsModified);
                 envFile.SaveContent(false, true);
-                Assert.Contains("DSN=sales", File.ReadAllText(envFile.FileName));
+                Assert.Contains("<physical>DSN=sales</physical>", File.ReadAllText(envFile.FileName));
             }
+
+            // The same page filled again for another database keeps what that one holds.
+            var hr = envFile.Content.AddDatabase().Nodes[0];
+            hr.DatabaseType = LanridorDatabaseType.oracle;
+            hr.User = "scott";
+            hr.Physical = "SERVICE=hr";
+            var page = new WelnetixPageDatabaseNode();
+            page.InitializePage(envFile, envFile.Content.Databases[0].Nodes[0], false);
+            page.InitializePage(envFile, hr, false);
+            Assert.Equal(new[] { "scott", "SERVICE=hr" }, new[] { hr.User, hr.Physical });
+            Assert.False(envFile.IsModified);
         }
 
         [Fact]
@@ -264,6 +281,76 @@ namespace Welnetix.Tests
             Assert.Equal("xxx-", checks());
             var info = (WelnetixTaskUpdateInfo.DatabaseInfo)grid.Rows[0].Tag;
             Assert.True(info.selected && info.tables.All(t => t.selected));
+
+            // Of two databases only one can't be named in the command: nothing starts.
+            bool started = false, completed = false;
+            page.UpdateStarted += (s, a) => started = true;
+            page.UpdateCompleted += (s, a) => completed = true;
+            QueryTests.Answer(DialogResult.OK, () => page.ExecuteUpdate(WelnetixTaskUpdate.TASK_UPDATE_INDEXES));
+            Assert.False(started);
+            // Both of them are the whole node.
+            set(3, true);
+            page.ExecuteUpdate(WelnetixTaskUpdate.TASK_UPDATE_INDEXES);
+            Pump(() => completed);
+            Assert.Equal(WelnetixTaskUpdate.TASK_UPDATE_INDEXES, envFile.UpdateTask.UpdateInfo.command);
+        }
+
+        [Fact]
+        public void ColumnGridMovesOnlyItsOwnRowDroppedOnARow()
+        {
+            var env = new LanridorEnvironment();
+            env.Initialize();
+            var table = env.Databases[0].AddTable();
+            var envFile = new WelnetixEnvFile(_host, Path.Combine(_engine.DataDir, "env.xml"), null, true);
+            envFile.CopyContent(env);
+            var columns = new WelnetixGridColumns();
+            columns.Initialize(envFile, null);
+            columns.DisplayRows(table, 0);
+            Func<string, object[], object> call = (name, args) => typeof(WelnetixDataGridView).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(columns, args);
+            using (Show(columns))
+            {
+                // Enter on a grid without rows.
+                call("ProcessDialogKey", new object[] { Keys.Return });
+                foreach (var name in new[] { "A", "B" })
+                {
+                    var column = table.AddColumn();
+                    column.Name = name;
+                    columns.AddColumn(column);
+                }
+                var first = columns.GetRowDisplayRectangle(0, false);
+                call("OnMouseDown", new object[] { new MouseEventArgs(MouseButtons.Left, 1, first.X + 5, first.Y + 5, 0) });
+
+                var text = new DragEventArgs(new DataObject("text"), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                call("OnDragOver", new object[] { text });
+                Assert.Equal(DragDropEffects.None, text.Effect);
+
+                var below = columns.PointToScreen(new System.Drawing.Point(first.X + 5, columns.Height - 5));
+                call("OnDragDrop", new object[] { new DragEventArgs(new DataObject(columns.Rows[0]), 0, below.X, below.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                Assert.Equal(new object[] { "A", "B" }, columns.Rows.Cast<DataGridViewRow>().Take(2).Select(r => r.Cells["Name"].Value));
+            }
+        }
+
+        [Fact]
+        public void ConstraintSwitchedBackToForeignGetsItsReferenceAgain()
+        {
+            LanridorTable customers;
+            var envFile = Open(out customers, "CUSTOMERS", "ORDERS");
+            customers.AddConstraint().Name = "PK";
+            var alternate = customers.AddConstraint();
+            alternate.Name = "ALT";
+            var orders = envFile.Content.Databases[0].Tables[1];
+            var fk = orders.AddConstraint();
+            fk.Type = LanridorConstraintType.Foreign;
+            fk.Columns[0].Column = orders.Columns[0];
+            fk.SetReferenceConstraint(alternate);
+
+            var page = new WelnetixPageConstraint();
+            page.InitializePage(fk, envFile);
+            var type = Field<ComboBox>(page, "cbType");
+            type.SelectedItem = LanridorConstraintType.PRIMARY;
+            Assert.Null(fk.PrimaryReference);
+            type.SelectedItem = LanridorConstraintType.Foreign;
+            Assert.Same(alternate, fk.PrimaryReference);
         }
 
         [Fact]

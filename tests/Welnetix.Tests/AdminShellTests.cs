@@ -170,6 +170,53 @@ namespace Welnetix.Tests
         }
 
         [Fact]
+        public void TheConnectLinkOfAHostSelectedAfterAnEnvironmentOnlyConnectsTheHost()
+        {
+            using (var engine = StandIn.Start())
+            {
+                var local = LocalHost(engine);
+                var settings = new WelnetixSettings();
+                settings.AddEnvironmentFile(settings.AddHost(local.Name), new WelnetixEnvFile(local, WriteEnvironment("env.xml"), null, true));
+                using (var form = new WelnetixFormMain(settings, local, null))
+                {
+                    var controller = Controller(form);
+                    var hostNode = (WelnetixTreeNode)controller.Explorer.Nodes[0].Nodes[0];
+                    var envFile = hostNode.Nodes.OfType<WelnetixTreeNodeEnvironment>().Single().LanridorEnvironmentFile;
+                    envFile.Odbc.Port = engine.Port;
+                    controller.OnNodeSelected(hostNode.Nodes.OfType<WelnetixTreeNodeEnvironment>().Single());
+                    controller.OnNodeSelected(hostNode);
+                    var link = (WelnetixPanelLink)typeof(WelnetixController).GetField("_linkPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+                    QueryTests.Answer(DialogResult.OK, () => typeof(WelnetixPanelLink).GetMethod("link_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { null, null }));
+
+                    Assert.True(local.IsConnected);
+                    Assert.Null(envFile.Content);
+                    local.PerformDisconnect();
+                }
+            }
+        }
+
+        [Fact]
+        public void ProgressOnATabEndsWithTheImageItHadBefore()
+        {
+            using (var tabs = new WelnetixTabControl())
+            {
+                var page = new WelnetixTabPage();
+                tabs.TabPages.Add(page);
+                Func<int> animating = () => (int)typeof(WelnetixTabControl).GetField("_animateCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tabs);
+                foreach (var image in new[] { null, new System.Drawing.Bitmap(16, 16) })
+                {
+                    page.Image = image;
+                    page.InProgress = true;
+                    page.InProgress = true;
+                    Assert.Same(tabs.ProgressImage, page.Image);
+                    page.InProgress = false;
+                    Assert.Same(image, page.Image);
+                    Assert.Equal(0, animating());
+                }
+            }
+        }
+
+        [Fact]
         public void ConnectingTheLocalHostToTheEngineFillsTheHostSummary()
         {
             using (var engine = StandIn.Start())

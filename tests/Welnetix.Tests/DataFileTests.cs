@@ -68,6 +68,14 @@ namespace Welnetix.Tests
             Assert.False(envFile.IsModified);
             Assert.True(opened.HasLanridorFile);
             Assert.Equal(envFile.Content.Databases[0].Tables[0].CreateDDL(null), opened.Content.Databases[0].Tables[0].CreateDDL(null));
+
+            // Its node closed, as when the design page names another file, keeps the file.
+            using (var form = new WelnetixFormMain(new WelnetixSettings(), _host, null))
+            {
+                var node = new WelnetixTreeNodeFile(AdminShellTests.Controller(form), opened);
+                node.CloseNodes();
+                Assert.Same(opened, node.WelnetixEnvFile);
+            }
         }
 
         [Fact]
