@@ -226,14 +226,8 @@ namespace Welnetix.Tests
         [Fact]
         public void ColumnGridKeepsNamesUppercaseAndTheSimpleIndexOnItsColumn()
         {
-            var env = new LanridorEnvironment();
-            env.Initialize();
-            var table = env.Databases[0].AddTable();
-            var envFile = new WelnetixEnvFile(_host, Path.Combine(_engine.DataDir, "env.xml"), null, true);
-            envFile.CopyContent(env);
-            var columns = new WelnetixGridColumns();
-            columns.Initialize(envFile, null);
-            columns.DisplayRows(table, 0);
+            LanridorTable table;
+            var columns = ColumnGrid(out table);
             var column = table.AddColumn();
             columns.AddColumn(column);
             int named = 0;
@@ -298,14 +292,8 @@ namespace Welnetix.Tests
         [Fact]
         public void ColumnGridMovesOnlyItsOwnRowDroppedOnARow()
         {
-            var env = new LanridorEnvironment();
-            env.Initialize();
-            var table = env.Databases[0].AddTable();
-            var envFile = new WelnetixEnvFile(_host, Path.Combine(_engine.DataDir, "env.xml"), null, true);
-            envFile.CopyContent(env);
-            var columns = new WelnetixGridColumns();
-            columns.Initialize(envFile, null);
-            columns.DisplayRows(table, 0);
+            LanridorTable table;
+            var columns = ColumnGrid(out table);
             Func<string, object[], object> call = (name, args) => typeof(WelnetixDataGridView).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(columns, args);
             using (Show(columns))
             {
@@ -428,6 +416,22 @@ namespace Welnetix.Tests
             envFile.OpenContent();
             first = envFile.Content.Databases[0].Tables[0];
             return envFile;
+        }
+
+        /// <summary>
+        /// The column grid of a new table in a new environment file.
+        /// </summary>
+        WelnetixGridColumns ColumnGrid(out LanridorTable table)
+        {
+            var env = new LanridorEnvironment();
+            env.Initialize();
+            table = env.Databases[0].AddTable();
+            var envFile = new WelnetixEnvFile(_host, Path.Combine(_engine.DataDir, "env.xml"), null, true);
+            envFile.CopyContent(env);
+            var columns = new WelnetixGridColumns();
+            columns.Initialize(envFile, null);
+            columns.DisplayRows(table, 0);
+            return columns;
         }
 
         static WelnetixTreeNodeEnvironment EnvironmentNode(WelnetixEnvFile envFile)
