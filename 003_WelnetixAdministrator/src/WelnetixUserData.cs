@@ -128,15 +128,13 @@ namespace Welnetix.Administrator
         {
             // An int or uint property receives 0 for a null value or a text that is no number, so
             // an empty control gives 0 instead of throwing.
-            int number;
-            uint unsignedNumber;
             if (type == typeof(int))
             {
-                return value == null || value is string && !int.TryParse((string)value, out number) ? 0 : Convert.ToInt32(value);
+                return value == null || value is string && !int.TryParse((string)value, out _) ? 0 : Convert.ToInt32(value);
             }
             if (type == typeof(uint))
             {
-                return value == null || value is string && !uint.TryParse((string)value, out unsignedNumber) ? (uint)0 : Convert.ToUInt32(value);
+                return value == null || value is string && !uint.TryParse((string)value, out _) ? (uint)0 : Convert.ToUInt32(value);
             }
             return value;
         }
